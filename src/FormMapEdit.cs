@@ -157,7 +157,7 @@ namespace IxdeRia
             else if (mi.TypeRef == MapTypeRef.Panel)
             {
                 Panel panel;
-                if (_fmTray.WcfProxy.GetPanelFromId(out panel, mi.RefTo) == EnumWcfGetStatus.DONE_OK)
+                if (_fmTray.WcfProxy.GetPanelFromId(out panel, mi.RefTo) == CommunicationResult.Ok)
                     img = Helper.GetImageForPanel(panel);
                 else
                     img = Properties.Resources.Icon_Panel_GEKKO;
@@ -173,7 +173,7 @@ namespace IxdeRia
                 else
                     return;
                 Panel panel;
-                if (_fmTray.WcfProxy.GetPanelFromId(out panel, tdev.RefPanel) == EnumWcfGetStatus.DONE_OK)
+                if (_fmTray.WcfProxy.GetPanelFromId(out panel, tdev.RefPanel) == CommunicationResult.Ok)
                     strLabel = GetDeviceAddressLabel(panel.PanelNumber, tdev) + " " + strLabel;
             }
             ucmi = new UCMapViewer.UCMapItem();
@@ -466,7 +466,7 @@ namespace IxdeRia
                 Device d = (Device)lView.SelectedItems[0].Tag;
                 if (cbImportDescription.Checked) mIcon.MapIconName = d.Description;
                 ucmi.Label = mIcon.MapIconName;
-                if ( _fmTray.WcfProxy.GetPanelFromId(out Panel panel, d.RefPanel) == EnumWcfGetStatus.DONE_OK)
+                if ( _fmTray.WcfProxy.GetPanelFromId(out Panel panel, d.RefPanel) == CommunicationResult.Ok)
                     ucmi.Label = GetDeviceAddressLabel(panel.PanelNumber, d) + " " + ucmi.Label;
                 mIcon.TypeRef = MapTypeRef.Device;
                 mIcon.RefTo = ((Device)lView.SelectedItems[0].Tag).Id;
@@ -636,7 +636,7 @@ namespace IxdeRia
 
                 name = d.Description;
                 Panel panel;
-                if (_fmTray.WcfProxy.GetPanelFromId(out panel, d.RefPanel) == EnumWcfGetStatus.DONE_OK)
+                if (_fmTray.WcfProxy.GetPanelFromId(out panel, d.RefPanel) == CommunicationResult.Ok)
                     name = GetDeviceAddressLabel(panel.PanelNumber, d) + " " + name;
             }
             else if (mIcon.TypeRef == MapTypeRef.Panel)
@@ -654,7 +654,7 @@ namespace IxdeRia
             if (mIcon.TypeRef == MapTypeRef.Device)
             {
                 IxdeRia.WCF.Device tdev;
-                if (_fmTray.WcfProxy.GetDeviceFromId(out tdev, mIcon.RefTo) == EnumWcfGetStatus.DONE_OK && _fmTray.WcfProxy.GetPanelFromId(out Panel panel, tdev.RefPanel) == EnumWcfGetStatus.DONE_OK)
+                if (_fmTray.WcfProxy.GetDeviceFromId(out tdev, mIcon.RefTo) == CommunicationResult.Ok && _fmTray.WcfProxy.GetPanelFromId(out Panel panel, tdev.RefPanel) == CommunicationResult.Ok)
                     strLabel = GetDeviceAddressLabel(panel.PanelNumber, tdev) + " " + strLabel;
             }
             mIcon.Scale = Convert.ToInt32(fmi.nupSize.Value);

@@ -147,7 +147,7 @@ namespace IxdeRia
         private void iconButtonLogin_Click(object sender, EventArgs e)
         {
             User u = new User();
-	    var nRes = ProductErrorCodes.Success;
+	    var nRes = CommunicationResult.Ok;
             bool bSuccess = false;
             FormLogin fl = new FormLogin();
             // make potentially 3 attempts to log in
@@ -157,7 +157,7 @@ namespace IxdeRia
                     return;
 
                 nRes = _fmTray.WcfProxy.UserLogin(fl.tbUser.Text, fl.tbPassword.Text, out u);
-                if (nRes != ProductErrorCodes.Success)
+                if (nRes != CommunicationResult.Ok)
                     return;
 
                 if (u.Id > 0)
@@ -196,7 +196,7 @@ namespace IxdeRia
                 if (fcp.ShowDialog() != DialogResult.OK)
                     return;
 
-                if (_fmTray.WcfProxy.UpdateUser(fcp.User) == ProductErrorCodes.Success)
+                if (_fmTray.WcfProxy.UpdateUser(fcp.User) == CommunicationResult.Ok)
                 {
                     _fmTray.User = fcp.User;
                     MessageBox.Show(Properties.Resources.StrFormMain_MB_PasswordChanged, _fmTray.GetApplicationTitle(), MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -420,7 +420,7 @@ namespace IxdeRia
             if (evt.RefDevice > 0)
             {
                 //show map with device
-                _fmTray.WcfProxy.QueryMapIcon(out MapIcon[] mapIcons, "typeRef=" + ((int)MapIconType.Device).ToString() + " AND refTo=" + evt.RefDevice.ToString());
+                _fmTray.WcfProxy.QueryMapIcon(out MapIcon[] mapIcons, "typeRef=" + ((int)MapTypeRef.Device).ToString() + " AND refTo=" + evt.RefDevice.ToString());
                 if (mapIcons.GetLength(0) > 0)
                 {
                     bMapView = true;
@@ -430,7 +430,7 @@ namespace IxdeRia
             else if (evt.RefPanel > 0)
             {
                 //show map with panel
-                _fmTray.WcfProxy.QueryMapIcon(out MapIcon[] mapIcons, "typeRef=" + ((int)MapIconType.Panel).ToString() + " AND refTo=" + evt.RefPanel.ToString());
+                _fmTray.WcfProxy.QueryMapIcon(out MapIcon[] mapIcons, "typeRef=" + ((int)MapTypeRef.Panel).ToString() + " AND refTo=" + evt.RefPanel.ToString());
                 if (mapIcons.GetLength(0) > 0)
                 {
                     bMapView = true;

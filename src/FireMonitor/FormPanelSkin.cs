@@ -396,7 +396,7 @@ namespace IxdeRia
             bool bOffline = false;
 
             //Get status from panel
-            if (_fmTray.WcfProxy.GetPanelLedDisplayStatus(_panel.Id, out _pds) != PanelCommandStatus.Ok)
+            if (_fmTray.WcfProxy.GetPanelLedDisplayStatus(_panel.Id, out _pds) != CommunicationResult.Ok)
             {
                 timerDisplayUpdate.Stop();
 

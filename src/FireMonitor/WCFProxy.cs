@@ -85,8 +85,8 @@ namespace IxdeRia
 				binding.MaxReceivedMessageSize = int.MaxValue;
 				binding.ReceiveTimeout = new TimeSpan(0, 10, 0);
 				binding.SendTimeout = new TimeSpan(0, 1, 0);
-				binding.ReliableSession.InactivityTimeout = TimeSpan.MaxValue;
-				binding.ReliableSession.Enabled = false;
+				binding.ReliableSession?.InactivityTimeout = TimeSpan.MaxValue;
+				binding.ReliableSession?.Enabled = false;
 
 				EndpointAddress messageAddy = new EndpointAddress(sUrl);
 

@@ -87,7 +87,7 @@ namespace IxdeRia
                 }
                 dev.Tag = listDevices[i];
                 dev.Cursor = Cursors.Hand;
-                if (_fmTray.User.Id > 0 && _fmTray.LicStatus >= LicenseStatus.Valid)
+                if (_fmTray.User.Id > 0 && _fmTray.LicStatus >= CALMLicenceStatus.NotLicensedLibsMissing)
                 {
                     _devViewer.CursorSelected = Cursors.Hand;
                 }

@@ -10,8 +10,8 @@ using System.Windows.Forms;
 using System.IO;
 using System.Diagnostics;
 using FontAwesome.Sharp;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
 
 namespace IxdeRia
 {
@@ -181,7 +181,7 @@ namespace IxdeRia
         {
             cbSystem.Items.Clear();
             WCF.QUANOMEXSystem[] list = null;
-            WCF.ResultE err = _fmTray.WcfProxy.QuerySystem(out list, "");
+            WCF.CommunicationResult err = _fmTray.WcfProxy.QuerySystem(out list, "");
             if (list.Length == 0)
             {
                 _currentSystem = new WCF.QUANOMEXSystem();
@@ -215,7 +215,7 @@ namespace IxdeRia
         {
             WCF.QUANOMEXSystem[] systems;
             var res = _fmTray.WcfProxy.QuerySystem(out systems, "");
-            if (res != WCF.ResultE.NO_ERROR)
+            if (res != WCF.CommunicationResult.Ok)
             {
                 return;
             }
@@ -254,7 +254,7 @@ namespace IxdeRia
         {
             WCF.QUANOMEXSystem[] systems;
             var res = _fmTray.WcfProxy.QuerySystem(out systems, "");
-            if (res != WCF.ResultE.NO_ERROR)
+            if (res != WCF.CommunicationResult.Ok)
             {
                 return;
             }
@@ -1377,50 +1377,50 @@ namespace IxdeRia
                 WCF.Panel[] panels = null;
                 _fmTray.WcfProxy.QueryPanel(out panels, "RefSystem=" + _currentSystem.Id.ToString() + " ORDER BY PanelNumber");
 
-                MigraDoc.DocumentObjectModel.Document doc = new MigraDoc.DocumentObjectModel.Document();
+                MigraDocCore.DocumentObjectModel.Document doc = new MigraDocCore.DocumentObjectModel.Document();
                 doc.Info.Title = cbSystem.Text;
                 doc.Info.Subject = "Exported " + DateTime.Now.ToString("G");
                 doc.Info.Author = _fmTray.GetApplicationTitle();
 
-                MigraDoc.DocumentObjectModel.Section section1 = doc.AddSection();
+                MigraDocCore.DocumentObjectModel.Section section1 = doc.AddSection();
                 section1.PageSetup = doc.DefaultPageSetup.Clone();
-                section1.PageSetup.LeftMargin = MigraDoc.DocumentObjectModel.Unit.FromCentimeter(1.3);
-                section1.PageSetup.RightMargin = MigraDoc.DocumentObjectModel.Unit.FromCentimeter(1.25);
+                section1.PageSetup.LeftMargin = MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(1.3);
+                section1.PageSetup.RightMargin = MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(1.25);
 
                 System.Drawing.ImageConverter converter = new System.Drawing.ImageConverter();
                 var bytes = (byte[])converter.ConvertTo(_fmTray._nOEMId == 1 ? Properties.Resources.Splash_Jalvatia : Properties.Resources.OWLSplash,
                     typeof(byte[])); // This line will convert the Image to byte array.
 
-                MigraDoc.DocumentObjectModel.Shapes.Image img = section1.AddImage("base64:" + System.Convert.ToBase64String(bytes));
+                MigraDocCore.DocumentObjectModel.Shapes.Image img = section1.AddImage("base64:" + System.Convert.ToBase64String(bytes));
                 img.Height = "10cm";
                 img.LockAspectRatio = true;
-                img.Top = MigraDoc.DocumentObjectModel.Shapes.ShapePosition.Top;
-                img.Left = MigraDoc.DocumentObjectModel.Shapes.ShapePosition.Center;
-                img.WrapFormat.Style = MigraDoc.DocumentObjectModel.Shapes.WrapStyle.TopBottom;
+                img.Top = MigraDocCore.DocumentObjectModel.Shapes.ShapePosition.Top;
+                img.Left = MigraDocCore.DocumentObjectModel.Shapes.ShapePosition.Center;
+                img.WrapFormat.Style = MigraDocCore.DocumentObjectModel.Shapes.WrapStyle.TopBottom;
 
                 section1.AddParagraph();
                 section1.AddParagraph();
                 section1.AddParagraph();
                 var par = section1.AddParagraph();
-                par.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
-                par.Format.Font = new MigraDoc.DocumentObjectModel.Font("Arial", 18);
-                par.AddFormattedText(cbSystem.Text, MigraDoc.DocumentObjectModel.TextFormat.Bold);
+                par.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Center;
+                par.Format.Font = new MigraDocCore.DocumentObjectModel.Font("Arial", 18);
+                par.AddFormattedText(cbSystem.Text, MigraDocCore.DocumentObjectModel.TextFormat.Bold);
                 section1.AddParagraph();
                 section1.AddParagraph();
                 par = section1.AddParagraph();
-                par.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
-                par.Format.Font = new MigraDoc.DocumentObjectModel.Font("Arial", 14);
+                par.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Center;
+                par.Format.Font = new MigraDocCore.DocumentObjectModel.Font("Arial", 14);
                 par.AddFormattedText(DateTime.Now.ToString("G"));
 
                 bool bFooter = true;
                 foreach (WCF.Panel panel in panels)
                 {
-                    MigraDoc.DocumentObjectModel.Section section = doc.AddSection();
+                    MigraDocCore.DocumentObjectModel.Section section = doc.AddSection();
                     if (bFooter)
                     {
                         section.PageSetup.OddAndEvenPagesHeaderFooter = true;
-                        par = new MigraDoc.DocumentObjectModel.Paragraph();
-                        par.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Right;
+                        par = new MigraDocCore.DocumentObjectModel.Paragraph();
+                        par.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Right;
                         par.AddPageField();
                         section.Footers.Primary.Add(par);
 
@@ -1428,13 +1428,13 @@ namespace IxdeRia
                     }
 
                     section.PageSetup = doc.DefaultPageSetup.Clone();
-                    section.PageSetup.LeftMargin = MigraDoc.DocumentObjectModel.Unit.FromCentimeter(1.3);
-                    section.PageSetup.RightMargin = MigraDoc.DocumentObjectModel.Unit.FromCentimeter(1.25);
+                    section.PageSetup.LeftMargin = MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(1.3);
+                    section.PageSetup.RightMargin = MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(1.25);
                     float szWidth = (float)section.PageSetup.PageWidth - (float)section.PageSetup.LeftMargin - (float)section.PageSetup.RightMargin;
 
                     par = section.AddParagraph();
-                    par.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
-                    par.Format.Font = new MigraDoc.DocumentObjectModel.Font("Arial", 16);
+                    par.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Center;
+                    par.Format.Font = new MigraDocCore.DocumentObjectModel.Font("Arial", 16);
                     par.AddFormattedText(panel.Description + " - " + panel.PanType.ToString());
                     section.AddParagraph();
 
@@ -1443,48 +1443,48 @@ namespace IxdeRia
 
                     if (list != null)
                     {
-                        MigraDoc.DocumentObjectModel.Tables.Table tbld = new MigraDoc.DocumentObjectModel.Tables.Table();
+                        MigraDocCore.DocumentObjectModel.Tables.Table tbld = new MigraDocCore.DocumentObjectModel.Tables.Table();
                         tbld.Borders.Width = 0.75;
                         tbld.LeftPadding = 0;
                         tbld.RightPadding = 0;
 
-                        Column column = tbld.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(1.7));
-                        column.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
+                        Column column = tbld.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(1.7));
+                        column.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Center;
 
-                        column = tbld.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(1.7));
-                        column.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
+                        column = tbld.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(1.7));
+                        column.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Center;
 
-                        column = tbld.AddColumn(szWidth - (float)MigraDoc.DocumentObjectModel.Unit.FromCentimeter(12.65));
-                        column.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
+                        column = tbld.AddColumn(szWidth - (float)MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(12.65));
+                        column.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
 
-                        column = tbld.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(3.75));
-                        column.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
+                        column = tbld.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(3.75));
+                        column.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Center;
 
-                        column = tbld.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(5.5));
-                        column.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
+                        column = tbld.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(5.5));
+                        column.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Center;
 
 
-                        MigraDoc.DocumentObjectModel.Tables.Row row1 = tbld.AddRow();
-                        row1.Shading.Color = MigraDoc.DocumentObjectModel.Colors.LightGray;
+                        MigraDocCore.DocumentObjectModel.Tables.Row row1 = tbld.AddRow();
+                        row1.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.LightGray;
                         par = row1.Cells[0].AddParagraph();
-                        par.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
-                        par.AddFormattedText(Properties.Resources.StrGen_Loop, MigraDoc.DocumentObjectModel.TextFormat.Bold);
+                        par.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Center;
+                        par.AddFormattedText(Properties.Resources.StrGen_Loop, MigraDocCore.DocumentObjectModel.TextFormat.Bold);
 
                         par = row1.Cells[1].AddParagraph();
-                        par.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
-                        par.AddFormattedText(Properties.Resources.StrGen_Address, MigraDoc.DocumentObjectModel.TextFormat.Bold);
+                        par.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Center;
+                        par.AddFormattedText(Properties.Resources.StrGen_Address, MigraDocCore.DocumentObjectModel.TextFormat.Bold);
 
                         par = row1.Cells[2].AddParagraph();
-                        par.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
-                        par.AddFormattedText(Properties.Resources.StrGen_Description, MigraDoc.DocumentObjectModel.TextFormat.Bold);
+                        par.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Center;
+                        par.AddFormattedText(Properties.Resources.StrGen_Description, MigraDocCore.DocumentObjectModel.TextFormat.Bold);
 
                         par = row1.Cells[3].AddParagraph();
-                        par.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
-                        par.AddFormattedText(Properties.Resources.StrGen_Type, MigraDoc.DocumentObjectModel.TextFormat.Bold);
+                        par.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Center;
+                        par.AddFormattedText(Properties.Resources.StrGen_Type, MigraDocCore.DocumentObjectModel.TextFormat.Bold);
 
                         par = row1.Cells[4].AddParagraph();
-                        par.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
-                        par.AddFormattedText(Properties.Resources.StrGen_Zone, MigraDoc.DocumentObjectModel.TextFormat.Bold);
+                        par.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Center;
+                        par.AddFormattedText(Properties.Resources.StrGen_Zone, MigraDocCore.DocumentObjectModel.TextFormat.Bold);
 
                         int nPrevLoop = -1;
                         foreach (WCF.Device dev in list)
@@ -1492,16 +1492,16 @@ namespace IxdeRia
                             int loop = Helper.GetLoopNumber(panel.PanelNumber, dev.Loop, _currentSystem.LoopsPerPanel, _currentSystem.LoopPresentation);
                             if (nPrevLoop > -1 && nPrevLoop != loop)
                             {
-                                MigraDoc.DocumentObjectModel.Tables.Row row2 = tbld.AddRow();
-                                row2.Format.Shading.Color = MigraDoc.DocumentObjectModel.Colors.DarkGray;
+                                MigraDocCore.DocumentObjectModel.Tables.Row row2 = tbld.AddRow();
+                                row2.Format.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.DarkGray;
                                 for(int cel = 0; cel < 5; cel++)
                                 {
-                                    row2.Cells[cel].AddParagraph().Format.Shading.Color = MigraDoc.DocumentObjectModel.Colors.DarkGray;
+                                    row2.Cells[cel].AddParagraph().Format.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.DarkGray;
                                 }
                             }
                             nPrevLoop = loop;
 
-                            MigraDoc.DocumentObjectModel.Tables.Row row = tbld.AddRow();
+                            MigraDocCore.DocumentObjectModel.Tables.Row row = tbld.AddRow();
                             
                             row.Cells[0].AddParagraph(loop.ToString());
                             row.Cells[1].AddParagraph(dev.Address.ToString());
@@ -1517,11 +1517,11 @@ namespace IxdeRia
                             }
                             row.Cells[4].AddParagraph(strZone);
 
-                            row.Cells[0].VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
-                            row.Cells[1].VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
-                            row.Cells[2].VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
-                            row.Cells[3].VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
-                            row.Cells[4].VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+                            row.Cells[0].VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
+                            row.Cells[1].VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
+                            row.Cells[2].VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
+                            row.Cells[3].VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
+                            row.Cells[4].VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
                         }
 
                         doc.LastSection.Add(tbld);

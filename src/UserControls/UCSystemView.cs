@@ -52,14 +52,14 @@ namespace IxdeRia
             _fmTray.WcfProxy.GetPanelsStatus(out _listPanel);
             _fmTray.WcfProxy.GetZonesStatus(out _listZone);
             _fmTray.WcfProxy.GetDevicesStatus(0, 0, out _listDevice);
-            this.SuspendDrawing();
+            Helper.SuspendDrawing(this);
             panelGroup.SuspendLayout();
             if (_nSelectedType == 0)
                 RefreshPanelViewer();
             else
                 RefreshZoneViewer();
             panelGroup.ResumeLayout();
-            this.ResumeDrawing();
+            Helper.ResumeDrawing(this);
             BeginInvoke(new Action(() =>
             {
                 RefreshDeviceViewer();
@@ -200,7 +200,7 @@ namespace IxdeRia
                 }
             }
 
-            this.SuspendDrawing();
+            Helper.SuspendDrawing(this);
             panelDevices.SuspendLayout();
             while (panelDevices.Controls.Count < devGroupedPerLoop.Count)
             {
@@ -221,7 +221,7 @@ namespace IxdeRia
                 ((UCLoopViewer)panelDevices.Controls[n++]).UpdateItems(e.Item2);
             }
             panelDevices.ResumeLayout();
-            this.ResumeDrawing();
+            Helper.ResumeDrawing(this);
             Cursor.Current = prevCursor;
         }
 
@@ -246,7 +246,7 @@ namespace IxdeRia
             var newPanel = (Panel)id.Tag;
             if (_activePanel.Id == newPanel.Id && newPanel.Status != PanelStatus.NoConnection)
             {
-                if (_fmTray.User.Id > 0 && _fmTray.LicStatus >= LicenseStatus.VALID_LIC)
+                if (_fmTray.User.Id > 0 && _fmTray.LicStatus >= CALMLicenceStatus.NotLicensedLibsMissing)
                 {
                     FormPanelSkin frmPanel = new FormPanelSkin(_activePanel, _fmTray);
                     frmPanel.ShowDialog();
@@ -274,7 +274,7 @@ namespace IxdeRia
         {
             if (_activePanel.Status == PanelStatus.NoConnection)
                 return;
-            if (_fmTray.User.Id == 0 || _fmTray.LicStatus < LicenseStatus.VALID_LIC)
+            if (_fmTray.User.Id == 0 || _fmTray.LicStatus < CALMLicenceStatus.NotLicensedLibsMissing)
                 return;
             DeviceExt devx = (DeviceExt)id.Tag;
             var dev = devx.Device;

@@ -92,6 +92,9 @@ namespace IxdeRia.WCF {
         LockedInvalidDBUID = 49,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
+        NotLicensedLibsMissing = 80,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
         NotLicensedExperimentalPeriod = 90,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]

@@ -32,7 +32,7 @@ namespace IxdeRia
 		private ToolStripMenuItem deleteToolStripMenuItem;
 		private ToolStripSeparator toolStripSeparator;
 		private ToolStripMenuItem setAsDefaultToolStripMenuItem;
-		private Panel panelBottom;
+		private System.Windows.Forms.Panel panelBottom;
 		private IconButton iconButtonAdd;
 		private IconButton iconButtonDefault;
 		private IconButton iconButtonDelete;
@@ -278,8 +278,8 @@ namespace IxdeRia
 				return;
 			}
 			// Uploada file a server dati
-			CltRetCode reply = _fmTray.WcfProxy.PutFile( @"Maps\" + Path.GetFileName( dlg.tbFileName.Text), fileStream);
-			if ( reply != CltRetCode.Ok)
+			CommunicationResult reply = _fmTray.WcfProxy.PutFile( @"Maps\" + Path.GetFileName( dlg.tbFileName.Text), fileStream);
+			if ( reply != CommunicationResult.Ok)
 			{
 				MessageBox.Show( Resources.StrUCSettingsMap_UploadError, _fmTray.GetApplicationTitle( ), MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
@@ -294,7 +294,7 @@ namespace IxdeRia
 			mapLocal.Scale       = 0;
 			long nId;
 			reply = _fmTray.WcfProxy.InsertMapLocal( mapLocal, out nId);
-			if ( reply != CltRetCode.Ok) return;
+			if ( reply != CommunicationResult.Ok) return;
 			mapLocal.Id = nId;
 
 			// Aggiunge a interfaccia grafica

@@ -277,7 +277,7 @@ namespace IxdeRia
                     else
                     {
                         // Put configuration file to Webserver and restore BD with the configuration
-                        if (_fmTray.WcfProxy.PutFile("Backup\\" + Path.GetFileName(data.FileName), stream) != Belvofen.QUANOMEX.WCF.ServicesReturn.Success)
+                        if (_fmTray.WcfProxy.PutFile("Backup\\" + Path.GetFileName(data.FileName), stream) != CommunicationResult.Ok)
                         { data.ErrorMsg = Properties.Resources.StrUCSettingsMap_UploadError; }
                     }
                     if (stream != null)
