@@ -610,6 +610,46 @@ namespace IxdeRia.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
+        internal static System.Drawing.Bitmap PanelSkin_NORBETRA {
+            get {
+                object obj = ResourceManager.GetObject("PanelSkin_NORBETRA", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap PanelSkin_NORBETRA_FI {
+            get {
+                object obj = ResourceManager.GetObject("PanelSkin_NORBETRA_FI", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap PanelSkin_NORBETRA_NO {
+            get {
+                object obj = ResourceManager.GetObject("PanelSkin_NORBETRA_NO", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap PanelSkin_NORBETRA_SE {
+            get {
+                object obj = ResourceManager.GetObject("PanelSkin_NORBETRA_SE", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
         internal static System.Drawing.Bitmap PanelSkin_QUANOMEX_LT {
             get {
                 object obj = ResourceManager.GetObject("PanelSkin_QUANOMEX_LT", resourceCulture);
