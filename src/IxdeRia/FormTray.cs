@@ -9,6 +9,7 @@ using System.Threading;
 using System.Windows.Forms;
 using IxdeRia.Properties;
 using IxdeRia.WCF;
+using Panel = IxdeRia.WCF.Panel;
 
 namespace IxdeRia
 {

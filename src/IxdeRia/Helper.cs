@@ -5,6 +5,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using IxdeRia.Properties;
 using IxdeRia.WCF;
+using Panel = IxdeRia.WCF.Panel;
 
 namespace IxdeRia
 {
@@ -71,7 +72,11 @@ namespace IxdeRia
 
         internal static Image GetImageForDevice(DeviceType devType, int nOEMId)
         {
-            int nType = (int)devType;
+            return GetImageForDevice((int)devType, nOEMId);
+        }
+
+        internal static Image GetImageForDevice(int nType, int nOEMId)
+        {
             if (nType < 0 || nType >= _deviceIcons.Length)
                 nType = (int)DeviceType.Unrecognised;
             return (Image)Resources.ResourceManager.GetObject(_deviceIcons[nType], Resources.Culture);

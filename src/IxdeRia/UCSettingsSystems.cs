@@ -1391,7 +1391,7 @@ namespace IxdeRia
                 var bytes = (byte[])converter.ConvertTo(_fmTray._nOEMId == 1 ? Properties.Resources.Splash_Jalvatia : Properties.Resources.OWLSplash,
                     typeof(byte[])); // This line will convert the Image to byte array.
 
-                MigraDocCore.DocumentObjectModel.Shapes.Image img = section1.AddImage("base64:" + System.Convert.ToBase64String(bytes));
+                MigraDocCore.DocumentObjectModel.Shapes.Image img = section1.AddImage(MigraDocCore.DocumentObjectModel.MigraDoc.DocumentObjectModel.Shapes.ImageSource.FromBinary("logo", () => bytes));
                 img.Height = "10cm";
                 img.LockAspectRatio = true;
                 img.Top = MigraDocCore.DocumentObjectModel.Shapes.ShapePosition.Top;

@@ -1,0 +1,17 @@
+// SKELETON: placeholder until its issue lands
+using System.Windows.Forms;
+using IxdeRia.WCF;
+using Panel = IxdeRia.WCF.Panel;
+
+namespace IxdeRia
+{
+    public class FormSettings : Form
+    {
+
+        public FormSettings(FormTray fmTray)
+        {
+            
+        }
+        
+    }
+}
