@@ -1,0 +1,165 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace IxdeRia.Tests
+{
+    // Drives the program's WinForms code under Mono: each test body runs on its own STA thread with its own
+    // message queue, waits pump that queue, and modal dialogs are answered in the order a test expects them.
+    static class Ui
+    {
+        public static void Run(Action body, int nTimeoutMs = 180000)
+        {
+            Exception failure = null;
+            var thread = new Thread(() =>
+            {
+                try { body(); }
+                catch (Exception ex) { failure = ex; }
+                finally
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                        f.Dispose();
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+            if (!thread.Join(nTimeoutMs))
+                throw new TimeoutException("the test's UI thread did not finish in time (a dialog left open?)");
+            if (failure != null)
+                throw new Exception(failure.GetType().Name + ": " + failure.Message, failure);
+        }
+
+        // pumps the messages until the condition holds or the time is up; answers whether it holds
+        public static bool WaitFor(Func<bool> condition, int nTimeoutMs = 15000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(nTimeoutMs);
+            while (!condition())
+            {
+                if (DateTime.Now > end)
+                    return false;
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            return true;
+        }
+
+        public static void Pump(int nMs)
+        {
+            WaitFor(() => false, nMs);
+        }
+
+        // Answers the modal dialogs and message boxes that open from now on, one handler each, in order.
+        public static Dialogs Expect()
+        {
+            return new Dialogs();
+        }
+
+        // the form reached through the private field of another (the program's designer fields are private)
+        public static T Field<T>(object owner, string sName)
+        {
+            FieldInfo fi = null;
+            for (Type t = owner.GetType(); fi == null && t != null; t = t.BaseType)
+                fi = t.GetField(sName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            if (fi == null)
+                throw new MissingFieldException(owner.GetType().Name, sName);
+            return (T)fi.GetValue(owner);
+        }
+
+        // calls a private event handler of a form, as a click on its control does
+        public static void Click(object owner, string sHandler)
+        {
+            MethodInfo mi = null;
+            for (Type t = owner.GetType(); mi == null && t != null; t = t.BaseType)
+                mi = t.GetMethod(sHandler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            if (mi == null)
+                throw new MissingMethodException(owner.GetType().Name, sHandler);
+            mi.Invoke(owner, mi.GetParameters().Length == 0 ? null : new object[] { owner, EventArgs.Empty });
+        }
+    }
+
+    sealed class Dialogs : IDisposable
+    {
+        private readonly Queue<Func<Form, bool>> _handlers = new Queue<Func<Form, bool>>();
+        private readonly HashSet<Form> _seen = new HashSet<Form>();
+        private readonly System.Windows.Forms.Timer _timer = new System.Windows.Forms.Timer { Interval = 50 };
+        public readonly List<string> Messages = new List<string>();
+        public readonly List<string> Unexpected = new List<string>();
+
+        public Dialogs()
+        {
+            _timer.Tick += (s, e) => Handle();
+            _timer.Start();
+        }
+
+        // the next modal dialog is a T: the handler fills it in and closes it (e.g. by setting DialogResult)
+        public Dialogs Then<T>(Action<T> handle) where T : Form
+        {
+            _handlers.Enqueue(f =>
+            {
+                if (!(f is T))
+                    return false;
+                handle((T)f);
+                return true;
+            });
+            return this;
+        }
+
+        // the next modal dialog is a message box: its text is kept in Messages and it is answered
+        public Dialogs ThenMessage(DialogResult answer = DialogResult.OK)
+        {
+            _handlers.Enqueue(f =>
+            {
+                if (!IsMessageBox(f))
+                    return false;
+                Messages.Add(MessageText(f));
+                f.DialogResult = answer;
+                return true;
+            });
+            return this;
+        }
+
+        public bool AllAnswered
+        {
+            get { return _handlers.Count == 0; }
+        }
+
+        private static bool IsMessageBox(Form f)
+        {
+            return f.GetType().FullName == "System.Windows.Forms.MessageBox+MessageBoxForm";
+        }
+
+        private static string MessageText(Form f)
+        {
+            FieldInfo fi = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+            return fi != null ? (string)fi.GetValue(f) : f.Text;
+        }
+
+        private void Handle()
+        {
+            Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !_seen.Contains(f));
+            if (form == null)
+                return;
+            _seen.Add(form);
+            bool bHandled = _handlers.Count > 0 && _handlers.Peek()(form);
+            if (bHandled)
+            {
+                _handlers.Dequeue();
+                return;
+            }
+            Unexpected.Add(form.GetType().Name + (IsMessageBox(form) ? ": " + MessageText(form) : ""));
+            form.DialogResult = DialogResult.Cancel;
+        }
+
+        public void Dispose()
+        {
+            _timer.Stop();
+            _timer.Dispose();
+            if (Unexpected.Count > 0)
+                throw new InvalidOperationException("unexpected dialogs: " + string.Join(" | ", Unexpected));
+        }
+    }
+}
