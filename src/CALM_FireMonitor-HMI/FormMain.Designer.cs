@@ -367,6 +367,7 @@ namespace IxdeRia
             // 
             // timerCheckLicenceStatus
             // 
+            this.timerCheckLicenceStatus.Enabled = true;
             this.timerCheckLicenceStatus.Interval = 15000;
             this.timerCheckLicenceStatus.Tick += new System.EventHandler(this.timerCheckLicenceStatus_Tick);
             // 
