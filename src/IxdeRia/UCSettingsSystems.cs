@@ -879,6 +879,7 @@ namespace IxdeRia
 
             FormPanelScan frmScan = new FormPanelScan(_fmTray, panel, _currentSystem);
             frmScan.ShowDialog();
+            timer.Start();
         }
 
         private void bwCmd_DoWork(object sender, DoWorkEventArgs e)
@@ -1377,6 +1378,7 @@ namespace IxdeRia
                 WCF.Panel[] panels = null;
                 _fmTray.WcfProxy.QueryPanel(out panels, "RefSystem=" + _currentSystem.Id.ToString() + " ORDER BY PanelNumber");
 
+                MigraDocCore.DocumentObjectModel.MigraDoc.DocumentObjectModel.Shapes.ImageSource.ImageSourceImpl ??= new PdfSharpCore.Utils.ImageSharpImageSource<SixLabors.ImageSharp.PixelFormats.Rgba32>();
                 MigraDocCore.DocumentObjectModel.Document doc = new MigraDocCore.DocumentObjectModel.Document();
                 doc.Info.Title = cbSystem.Text;
                 doc.Info.Subject = "Exported " + DateTime.Now.ToString("G");
