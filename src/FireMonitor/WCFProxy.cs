@@ -83,6 +83,7 @@ namespace IxdeRia
 				binding.MaxBufferSize = Int32.MaxValue;
 				binding.MaxBufferPoolSize = int.MaxValue;
 				binding.MaxReceivedMessageSize = int.MaxValue;
+				binding.ReaderQuotas = System.Xml.XmlDictionaryReaderQuotas.Max;
 				binding.ReceiveTimeout = new TimeSpan(0, 10, 0);
 				binding.SendTimeout = new TimeSpan(0, 1, 0);
 				binding.ReliableSession?.InactivityTimeout = TimeSpan.MaxValue;
@@ -155,7 +156,7 @@ namespace IxdeRia
 				try
 				{
 					_wcfFactory.Abort();
-					disposable.Dispose();
+					((ICommunicationObject)_wcf).Abort();
 					_wcf = null;
 					Trace.TraceWarning("Connection closed.");
 				}
