@@ -92,7 +92,9 @@ namespace IxdeRia
             if (CultureInfo.DefaultThreadCurrentUICulture.TwoLetterISOLanguageName.Equals(CultureInfo.GetCultureInfo("lt").TwoLetterISOLanguageName)) { cbLanguage.SelectedIndex = 6; return; }
             if (CultureInfo.DefaultThreadCurrentUICulture.TwoLetterISOLanguageName.Equals(CultureInfo.GetCultureInfo("uk").TwoLetterISOLanguageName)) { cbLanguage.SelectedIndex = 7; return; }
 
+            cbLanguage.SelectedIndexChanged -= cbLanguage_SelectedIndexChanged;
             cbLanguage.SelectedIndex = 0;
+            cbLanguage.SelectedIndexChanged += cbLanguage_SelectedIndexChanged;
         }
         #region General
 
