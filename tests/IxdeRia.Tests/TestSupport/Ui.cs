@@ -16,7 +16,14 @@ namespace IxdeRia.Tests
             Exception failure = null;
             var thread = new Thread(() =>
             {
-                try { body(); }
+                try
+                {
+                    // Mono's own WinForms context posts to the thread that made the first control, a thread of an
+                    // earlier test: each test's thread gets its own (BackgroundWorker completions come back to it)
+                    WindowsFormsSynchronizationContext.AutoInstall = false;
+                    SynchronizationContext.SetSynchronizationContext(new ThreadContext());
+                    body();
+                }
                 catch (Exception ex) { failure = ex; }
                 finally
                 {
@@ -78,6 +85,31 @@ namespace IxdeRia.Tests
             if (mi == null)
                 throw new MissingMethodException(owner.GetType().Name, sHandler);
             mi.Invoke(owner, mi.GetParameters().Length == 0 ? null : new object[] { owner, EventArgs.Empty });
+        }
+    }
+
+    sealed class ThreadContext : SynchronizationContext
+    {
+        private readonly Control _control = new Control();
+
+        public ThreadContext()
+        {
+            _control.CreateControl();
+        }
+
+        public override void Post(SendOrPostCallback d, object state)
+        {
+            _control.BeginInvoke(d, state);
+        }
+
+        public override void Send(SendOrPostCallback d, object state)
+        {
+            _control.Invoke(d, state);
+        }
+
+        public override SynchronizationContext CreateCopy()
+        {
+            return this;
         }
     }
 
