@@ -259,7 +259,6 @@ namespace IxdeRia
             // btOK
             // 
             btOK.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            btOK.DialogResult = DialogResult.OK;
             btOK.Location = new Point(1018, 11);
             btOK.Name = "btOK";
             btOK.Size = new Size(80, 22);

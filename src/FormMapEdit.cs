@@ -680,7 +680,7 @@ namespace IxdeRia
             }
             _mapLocal.Scale = (cbSizeMode.SelectedIndex == 0) ? 0 : tBarImageSize.Value;
             _mapLocal.MapName = tbDescription.Text;
-
+            DialogResult = DialogResult.OK;
         }
 
         private void tBarImageSize_Scroll(object sender, EventArgs e)

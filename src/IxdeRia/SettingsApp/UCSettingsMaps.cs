@@ -611,7 +611,7 @@ namespace IxdeRia
 				{
 					// Trascina riga selezionata
 					MapLocal mapLocal = (MapLocal)dgvMaps.Rows[dgvMaps.CurrentCell.RowIndex].Tag;
-					if ( !mapLocal.IsDefault)
+					if ( !mapLocal.IsDefault && Control.MouseButtons == MouseButtons.Left)
 						dgvMaps.DoDragDrop( mapLocal, DragDropEffects.Copy);
 				}
 
