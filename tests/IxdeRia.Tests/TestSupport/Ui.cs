@@ -83,7 +83,8 @@ namespace IxdeRia.Tests
 
     sealed class Dialogs : IDisposable
     {
-        private readonly Queue<Func<Form, bool>> _handlers = new Queue<Func<Form, bool>>();
+        // (is it the expected dialog, the answer); a dialog that an answer opens is the next one's
+        private readonly Queue<KeyValuePair<Func<Form, bool>, Action<Form>>> _handlers = new Queue<KeyValuePair<Func<Form, bool>, Action<Form>>>();
         private readonly HashSet<Form> _seen = new HashSet<Form>();
         private readonly System.Windows.Forms.Timer _timer = new System.Windows.Forms.Timer { Interval = 50 };
         public readonly List<string> Messages = new List<string>();
@@ -98,27 +99,18 @@ namespace IxdeRia.Tests
         // the next modal dialog is a T: the handler fills it in and closes it (e.g. by setting DialogResult)
         public Dialogs Then<T>(Action<T> handle) where T : Form
         {
-            _handlers.Enqueue(f =>
-            {
-                if (!(f is T))
-                    return false;
-                handle((T)f);
-                return true;
-            });
+            _handlers.Enqueue(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f is T, f => handle((T)f)));
             return this;
         }
 
         // the next modal dialog is a message box: its text is kept in Messages and it is answered
         public Dialogs ThenMessage(DialogResult answer = DialogResult.OK)
         {
-            _handlers.Enqueue(f =>
+            _handlers.Enqueue(new KeyValuePair<Func<Form, bool>, Action<Form>>(IsMessageBox, f =>
             {
-                if (!IsMessageBox(f))
-                    return false;
                 Messages.Add(MessageText(f));
                 f.DialogResult = answer;
-                return true;
-            });
+            }));
             return this;
         }
 
@@ -144,10 +136,20 @@ namespace IxdeRia.Tests
             if (form == null)
                 return;
             _seen.Add(form);
-            bool bHandled = _handlers.Count > 0 && _handlers.Peek()(form);
-            if (bHandled)
+            if (_handlers.Count > 0 && _handlers.Peek().Key(form))
             {
-                _handlers.Dequeue();
+                // answered from the message loop, not in this timer's tick: Mono ticks no timer again while its tick
+                // runs, and the dialogs an answer opens are to be answered too
+                Action<Form> answer = _handlers.Dequeue().Value;
+                form.BeginInvoke(new Action(() =>
+                {
+                    try { answer(form); }
+                    catch (Exception ex)
+                    {
+                        Unexpected.Add(form.GetType().Name + " answered with " + ex.GetType().Name + ": " + ex.Message);
+                        form.DialogResult = DialogResult.Cancel;
+                    }
+                }));
                 return;
             }
             Unexpected.Add(form.GetType().Name + (IsMessageBox(form) ? ": " + MessageText(form) : ""));
