@@ -642,7 +642,6 @@ namespace IxdeRia
             this.cbDevice.Location = new System.Drawing.Point(143, 197);
             this.cbDevice.Name = "cbDevice";
             this.cbDevice.Size = new System.Drawing.Size(242, 21);
-            this.cbDevice.Sorted = true;
             this.cbDevice.TabIndex = 11;
             // 
             // labelDevice
@@ -695,7 +694,6 @@ namespace IxdeRia
             this.cbPanel.Location = new System.Drawing.Point(143, 158);
             this.cbPanel.Name = "cbPanel";
             this.cbPanel.Size = new System.Drawing.Size(242, 21);
-            this.cbPanel.Sorted = true;
             this.cbPanel.TabIndex = 7;
             this.cbPanel.SelectedIndexChanged += new System.EventHandler(this.cbPanel_SelectedIndexChanged);
             // 
@@ -715,7 +713,6 @@ namespace IxdeRia
             this.cbSystem.Location = new System.Drawing.Point(143, 121);
             this.cbSystem.Name = "cbSystem";
             this.cbSystem.Size = new System.Drawing.Size(242, 21);
-            this.cbSystem.Sorted = true;
             this.cbSystem.TabIndex = 5;
             this.cbSystem.SelectedIndexChanged += new System.EventHandler(this.cbSystem_SelectedIndexChanged);
             // 
