@@ -90,8 +90,13 @@ namespace IxdeRia.Tests
         public readonly List<string> Messages = new List<string>();
         public readonly List<string> Unexpected = new List<string>();
 
+        // the Dialogs in use on this thread: only the latest answers, so that one made inside an answer takes over
+        [ThreadStatic] private static List<Dialogs> _active;
+
         public Dialogs()
         {
+            (_active = _active ?? new List<Dialogs>()).Add(this);
+            _seen.UnionWith(Application.OpenForms.Cast<Form>());   // only the dialogs that open from now on
             _timer.Tick += (s, e) => Handle();
             _timer.Start();
         }
@@ -132,6 +137,8 @@ namespace IxdeRia.Tests
 
         private void Handle()
         {
+            if (_active[_active.Count - 1] != this)
+                return;
             Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !_seen.Contains(f));
             if (form == null)
                 return;
@@ -160,6 +167,7 @@ namespace IxdeRia.Tests
         {
             _timer.Stop();
             _timer.Dispose();
+            _active.Remove(this);
             if (Unexpected.Count > 0)
                 throw new InvalidOperationException("unexpected dialogs: " + string.Join(" | ", Unexpected));
         }
