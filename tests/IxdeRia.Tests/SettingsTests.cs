@@ -29,12 +29,6 @@ namespace IxdeRia.Tests
             return list.Select(s => s.Description).ToArray();
         }
 
-        // a dialog handler run once the dialog's own loop runs, so that the message boxes it opens can be answered
-        static Action<T> Later<T>(Action<T> handle) where T : Form
-        {
-            return f => f.BeginInvoke(new Action(() => handle(f)));
-        }
-
         [Fact]
         public void SettingsShowOnePageAtATime()
         {
@@ -178,7 +172,7 @@ namespace IxdeRia.Tests
                     int nPort = ((IPEndPoint)listener.LocalEndpoint).Port;
                     listener.Stop();
 
-                    using (var d = Ui.Expect().Then(Later<FormSMTP>(f =>
+                    using (var d = Ui.Expect().Then<FormSMTP>(f =>
                     {
                         f.tbAddress.Text = "127.0.0.1";
                         f.nupPort.Value = nPort;
@@ -186,7 +180,7 @@ namespace IxdeRia.Tests
                         f.tbEmailAddress.Text = "fire@example.com";
                         Ui.Click(f, "btTest_Click");
                         f.DialogResult = DialogResult.Cancel;
-                    })).ThenMessage())
+                    }).ThenMessage())
                     {
                         Ui.Click(page, "btSMTP_Click");
                         Assert.StartsWith(Resources.StrFormSMS_SendFailed + "\n\n", d.Messages.Single());
@@ -205,13 +199,13 @@ namespace IxdeRia.Tests
                 {
                     FormTray tray = owl.StartTray();
                     var page = OpenSettings(tray);
-                    using (var d = Ui.Expect().Then(Later<FormSMS>(f =>
+                    using (var d = Ui.Expect().Then<FormSMS>(f =>
                     {
                         f.tbAPIKey.Text = "key-123";
                         f.tbTestNumber.Text = "+4712345678";
                         Ui.Click(f, "btTest_Click");
                         f.DialogResult = DialogResult.OK;
-                    })).ThenMessage())
+                    }).ThenMessage())
                     {
                         Ui.Click(page, "btSMS_Click");
                         Assert.Equal(new[] { Resources.StrFormSMS_SendFailed }, d.Messages);
@@ -234,7 +228,7 @@ namespace IxdeRia.Tests
                     var page = OpenSettings(tray);
                     string sLicFile = Path.GetTempFileName();
                     string sHostId = null;
-                    using (var d = Ui.Expect().Then(Later<FormLicenceData>(f =>
+                    using (var d = Ui.Expect().Then<FormLicenceData>(f =>
                     {
                         sHostId = f.tbHUID.Text;
                         f.tbAppID.Text = "APP-1";
@@ -243,7 +237,7 @@ namespace IxdeRia.Tests
                         f.tbLicFile.Text = sLicFile;
                         Ui.Click(f, "btActivateFile_Click");
                         f.DialogResult = DialogResult.Cancel;
-                    })).ThenMessage().ThenMessage())
+                    }).ThenMessage().ThenMessage())
                     {
                         Ui.Click(page, "btUpdate_Click");
                         Assert.Equal(2, d.Messages.Count);
