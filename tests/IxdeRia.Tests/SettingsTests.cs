@@ -286,6 +286,9 @@ namespace IxdeRia.Tests
             return dialogs.Then<Form>(f =>
             {
                 FileDialog owner = Ui.Field<FileDialog>(f, "owner");
+                // it opens in the last folder used (~/.mono/mwf_config), refused on OK when that folder is gone
+                object view = Ui.Field<object>(owner, "mwfFileView");
+                view.GetType().GetMethod("ChangeDirectory", new[] { typeof(object), typeof(string) }).Invoke(view, new object[] { null, Path.GetDirectoryName(sPath) });
                 Ui.Field<ComboBox>(owner, "fileNameComboBox").Text = sPath;
                 Ui.Click(owner, "OnClickOpenSaveButton");
             });
