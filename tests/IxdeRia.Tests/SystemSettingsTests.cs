@@ -130,7 +130,7 @@ namespace IxdeRia.Tests
                     File.WriteAllText(sFile, "{ zone_data: [ { text: 'Planta baja' }, { text: 'Planta alta' } ]," +
                         " device_data: [ [ { text: 'Recepcion', zone: 1 }, { text: 'Salida', zone: 2 } ], [], [], [], [ { text: 'Almacen', zone: 2 } ] ]," +
                         " device_info: { '1': [ [ { type: 5 }, { type: 7 } ] ], '2': [ [ { type: 6 } ] ] } }");
-                    bool bAddLocked = false, bWarned = false;
+                    bool bAddLocked = false, bWarned = false, bBlindUpdateLocked = false;
                     using (var dlg = Ui.Expect().ThenFile(sFile).Then<FormWait>(w => { })
                         .Then<FormJsonImport>(f =>
                         {
@@ -139,7 +139,13 @@ namespace IxdeRia.Tests
                             f.DialogResult = DialogResult.OK;
                         })
                         .Then<FormWait>(w => { }).ThenMessage()
-                        .Then<FormJsonImport>(f => { f.rbIgnore.Checked = true; f.DialogResult = DialogResult.OK; }))
+                        .Then<FormJsonImport>(f =>
+                        {
+                            // no panel 2 to update: none is chosen for it, and without one there is no OK (it would add a panel)
+                            bBlindUpdateLocked = f.rbUpdate.Checked && f.cbUpdatePanel.SelectedItem == null && !Ui.Field<Button>(f, "btOK").Enabled;
+                            f.rbIgnore.Checked = true;
+                            f.DialogResult = DialogResult.OK;
+                        }))
                     {
                         Ui.Click(page, "iconButtonLoad_Click");
                         Assert.True(dlg.AllAnswered);
@@ -147,6 +153,7 @@ namespace IxdeRia.Tests
                     }
                     Assert.True(bAddLocked);
                     Assert.True(bWarned);
+                    Assert.True(bBlindUpdateLocked);
 
                     Assert.Equal(panel.Id, Panels(tray).Single().Id);
                     Zone[] zones = Zones(tray);

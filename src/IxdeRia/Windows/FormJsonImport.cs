@@ -48,23 +48,18 @@ namespace IxdeRia
 
         void FormJsonImport_Load(object sender, EventArgs e)
         {
-            if (cbReplacePanel.Items.Count > 0)
-            {
-                cbReplacePanel.SelectedIndex = 0;
-            }
-            if (cbUpdatePanel.Items.Count > 0)
-            {
-                cbUpdatePanel.SelectedIndex = Math.Max(0, cbUpdatePanel.FindStringExact(DefaultUpdatePanel ?? ""));
-            }
+            cbUpdatePanel.SelectedIndex = cbUpdatePanel.FindStringExact(DefaultUpdatePanel ?? "");
             rbReplace.Enabled = cbReplacePanel.Items.Count > 0;
             rbUpdate.Enabled = cbUpdatePanel.Items.Count > 0;
             rb_CheckedChanged(null, null);
         }
 
+        // a panel to replace or update is to be chosen: without one the import would add a new panel
         void rb_CheckedChanged(object sender, EventArgs e)
         {
             cbReplacePanel.Enabled = rbReplace.Checked;
             cbUpdatePanel.Enabled = rbUpdate.Checked;
+            btOK.Enabled = !(rbReplace.Checked && cbReplacePanel.SelectedItem == null) && !(rbUpdate.Checked && cbUpdatePanel.SelectedItem == null);
         }
 
         protected override void Dispose(bool disposing)
@@ -208,6 +203,7 @@ namespace IxdeRia
             this.cbReplacePanel.Name = "cbReplacePanel";
             this.cbReplacePanel.Size = new System.Drawing.Size(242, 21);
             this.cbReplacePanel.TabIndex = 2;
+            this.cbReplacePanel.SelectedIndexChanged += new System.EventHandler(this.rb_CheckedChanged);
             // 
             // rbUpdate
             // 
@@ -227,6 +223,7 @@ namespace IxdeRia
             this.cbUpdatePanel.Name = "cbUpdatePanel";
             this.cbUpdatePanel.Size = new System.Drawing.Size(242, 21);
             this.cbUpdatePanel.TabIndex = 4;
+            this.cbUpdatePanel.SelectedIndexChanged += new System.EventHandler(this.rb_CheckedChanged);
             // 
             // rbIgnore
             // 
