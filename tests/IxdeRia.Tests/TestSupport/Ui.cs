@@ -11,6 +11,15 @@ namespace IxdeRia.Tests
     // message queue, waits pump that queue, and modal dialogs are answered in the order a test expects them.
     static class Ui
     {
+        // Mono's SoundPlayer spins a core for ever where ALSA has no default device (no sound card): the
+        // alarm sounds of the tests go to ALSA's null device
+        static Ui()
+        {
+            string sConf = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ixderia-tests-asound.conf");
+            System.IO.File.WriteAllText(sConf, "pcm.!default { type null }\n");
+            Environment.SetEnvironmentVariable("ALSA_CONFIG_PATH", sConf);
+        }
+
         public static void Run(Action body, int nTimeoutMs = 180000)
         {
             Exception failure = null;
@@ -171,6 +180,7 @@ namespace IxdeRia.Tests
         {
             if (_active[_active.Count - 1] != this)
                 return;
+            _seen.RemoveWhere(f => !f.Visible);   // a dialog shown again (FormMain's FormLogin) is a new one
             Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !_seen.Contains(f));
             if (form == null)
                 return;
