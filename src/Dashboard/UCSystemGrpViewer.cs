@@ -90,6 +90,10 @@ namespace IxdeRia
                 ii.Image = Helper.GetImageForPanel(listPanel[i]);
                 if (listPanel[i].Status != PanelStatus.Normal)
                 {
+                    if (listPanel[i].Status == PanelStatus.Fire)
+                        _nFire++;
+                    else
+                        _nWarning++;
                     imgStatus = Helper.GetStatusImageForPanel(listPanel[i].Status);
                     ii.AlternateImage = Helper.MergeImages(ii.Image, imgStatus);
                 }
@@ -126,6 +130,12 @@ namespace IxdeRia
                 ii.Image = Properties.Resources.Icon_Zone;
                 if (listZone[i].Status != ZoneStatus.Normal)
                 {
+                    if (listZone[i].Status == ZoneStatus.Fire)
+                        _nFire++;
+                    else if (listZone[i].Status == ZoneStatus.SoftDisabled)
+                        _nDisabled++;
+                    else
+                        _nWarning++;
                     imgStatus = Helper.GetStatusImageForZone(listZone[i].Status);
                     ii.AlternateImage = Helper.MergeImages(ii.Image, imgStatus);
                 }

@@ -24,6 +24,7 @@ namespace IxdeRia
         public UCLoopViewer(FormTray fmTray)
         {
             this._fmTray = fmTray;
+            _nOEMId = fmTray._nOEMId;
             InitializeComponent();
         }
         public void UpdateTitle(string sTitle)

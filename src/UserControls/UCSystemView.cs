@@ -25,6 +25,7 @@ namespace IxdeRia
             ControlPaint.DrawButton(System.Drawing.Graphics.FromHwnd(btPanelsView.Handle), 0, 0, btPanelsView.Width, btPanelsView.Height, ButtonState.Flat);
             btPanelsView.Text = Properties.Resources.StrGen_Panels;
             btZonesView.Text = Properties.Resources.StrGen_Zones;
+            labelNoSystems.Text = Properties.Resources.StrFormSystemView_NoSystems;
         }
 
         private void UCSystemView_Load(object sender, EventArgs e)
@@ -52,6 +53,8 @@ namespace IxdeRia
             _fmTray.WcfProxy.GetPanelsStatus(out _listPanel);
             _fmTray.WcfProxy.GetZonesStatus(out _listZone);
             _fmTray.WcfProxy.GetDevicesStatus(0, 0, out _listDevice);
+            labelNoSystems.Visible = _listSysConnections.Length == 0;
+            splitContainer.Visible = !labelNoSystems.Visible;
             Helper.SuspendDrawing(this);
             panelGroup.SuspendLayout();
             if (_nSelectedType == 0)
