@@ -26,11 +26,11 @@ namespace IxdeRia.Tests
             return devs;
         }
 
-        // a left click on item i of a viewer, as the mouse gives it
+        // a click on item i of a viewer
         static void ClickItem(UCPanelDevicesViewer v, int i)
         {
             var r = (Rectangle)typeof(UCPanelDevicesViewer).GetMethod("GetItemRectangle", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(v, new object[] { i });
-            typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(v, new object[] { new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0) });
+            Mouse.Click(v.PointToScreen(new Point(r.X + r.Width / 2, r.Y + r.Height / 2)));
         }
 
         // the items of the first viewer in a list of group or loop viewers
@@ -160,6 +160,7 @@ namespace IxdeRia.Tests
                     FormTray tray = owl.StartTray();
                     long[] devs = AddSystem(tray);
                     owl.Host.Fire(devs[0]);
+                    Assert.True(Ui.WaitFor(() => tray.EventAlarms.Count == 1)); // the main window came to the front: then the panel front opens
                     tray.WcfProxy.GetDeviceFromId(out Device dev, devs[0]);
                     tray.WcfProxy.GetPanelFromId(out Panel panel, dev.RefPanel);
                     var fps = new FormPanelSkin(panel, tray);
@@ -171,8 +172,7 @@ namespace IxdeRia.Tests
 
                     // the Reset key, where the skin draws it
                     var key = Ui.Field<Button>(fps, "btReset");
-                    Cursor.Position = fps.PointToScreen(new Point(key.Left + key.Width / 2, key.Top + key.Height / 2));
-                    typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fps, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+                    Mouse.Click(fps.PointToScreen(new Point(key.Left + key.Width / 2, key.Top + key.Height / 2)));
                     Assert.True(Ui.WaitFor(() => !ledFire.On && lcd.Text.Contains("SYSTEM NORMAL")));
                     tray.WcfProxy.GetDeviceStatus(devs[0], out DeviceExt devx);
                     Assert.Equal(DeviceStatus.Normal, devx.Device.Status);
