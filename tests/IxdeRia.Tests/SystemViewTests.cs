@@ -192,11 +192,14 @@ namespace IxdeRia.Tests
                 CultureInfo prev = CultureInfo.DefaultThreadCurrentUICulture;
                 try
                 {
-                    foreach (string sLang in new[] { "no", "fi", "se", "en" })
+                    using (var tray = new FormTray(1))
                     {
-                        CultureInfo.DefaultThreadCurrentUICulture = CultureInfo.GetCultureInfo(sLang);
-                        using (var fps = new FormPanelSkin(new Panel(), new FormTray(1)))
-                            Assert.NotNull(fps.BackgroundImage);
+                        foreach (string sLang in new[] { "no", "fi", "se", "en" })
+                        {
+                            CultureInfo.DefaultThreadCurrentUICulture = CultureInfo.GetCultureInfo(sLang);
+                            using (var fps = new FormPanelSkin(new Panel(), tray))
+                                Assert.NotNull(fps.BackgroundImage);
+                        }
                     }
                 }
                 finally
