@@ -125,6 +125,8 @@ namespace IxdeRia
             {
                 WcfProxy.Disconnect();
                 WcfProxy_OnConnectionLost();
+                if (_fmMain != null)
+                    _fmMain.WcfConnectionLost();
             }
         }
 

@@ -111,6 +111,13 @@ namespace OWLStandIn
             return binding;
         }
 
+        // the lowest client version the service accepts; a lower one is rejected by WVersionCheck
+        public string MinClientVersion
+        {
+            get => Service.MinClientVersion;
+            set => Service.MinClientVersion = value;
+        }
+
         // ---- playing the panels: each is a state change of the simulated panel and the event it raises ----
 
         // a device goes into fire (EventType.Alarm, SrvPanel_DeviceFire); false if unknown, disabled or already in fire

@@ -30,7 +30,8 @@ namespace OWLStandIn
     public sealed partial class SrvWCF : ISrvWCF, IDisposable
     {
         internal const string AdminName = "admin", AdminPassword = "admin";
-        const string MinClientVersion = "1.0.0.0";
+        // the lowest client version accepted by WVersionCheck
+        internal string MinClientVersion = "1.0.0.0";
         const string DbFile = "owl.db", MapsFolder = "Maps", BackupFolder = "Backup";
 
         readonly object _lock = new object();

@@ -35,6 +35,27 @@ namespace IxdeRia.Tests
             });
         }
 
+        // a service that no longer accepts this client's version: the tray says so and opens nothing
+        [Fact]
+        public void RejectedClientVersionIsShownAndNothingOpens()
+        {
+            Ui.Run(() =>
+            {
+                using (var owl = Owl.Start())
+                {
+                    owl.Host.MinClientVersion = "99.0.0.0";
+                    var tray = new FormTray(0);
+                    using (var d = Ui.Expect().ThenMessage())
+                    {
+                        tray.Show();
+                        Assert.StartsWith(Resources.StrFormTray_IncptVersion, Assert.Single(d.Messages));
+                    }
+                    Assert.False(tray.WcfProxy.IsConnected());
+                    Assert.Null(tray._fmMain);
+                }
+            });
+        }
+
         [Fact]
         public void AdministratorLogsInWithSettingsButtonAndName()
         {
