@@ -50,13 +50,20 @@ namespace IxdeRia
             WcfProxy.OnCBResetPanel += WcfProxy_OnCBResetPanel;
         }
 
-        // the tray form itself is never shown: its first show connects to the OWL service
+        // the tray form itself is never seen: its first show connects to the OWL service, and goes through off
+        // screen, hidden at once, because Mono ticks no timer of the program until the loop's main form has loaded
         protected override void SetVisibleCore(bool value)
         {
             if (!IsHandleCreated)
             {
                 CreateHandle();
                 ConnectToService();
+                if (value)
+                {
+                    base.SetVisibleCore(true);
+                    BeginInvoke(new Action(Hide));
+                    return;
+                }
             }
             base.SetVisibleCore(false);
         }

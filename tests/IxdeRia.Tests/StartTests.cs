@@ -1,3 +1,5 @@
+using System;
+using System.Threading;
 using System.Windows.Forms;
 using FontAwesome.Sharp;
 using IxdeRia.Properties;
@@ -18,19 +20,36 @@ namespace IxdeRia.Tests
                 Ui.Click(tray._fmMain, "iconButtonLogin_Click");
         }
 
+        // the tray's own message loop, as Program starts it: started before the service, its connect timer
+        // connects once the service is up and opens the main window
         [Fact]
-        public void StartConnectsAndOpensMainWindowWithLicenceLocked()
+        public void StartBeforeTheServiceConnectsOnceItIsUpAndOpensMainWindowWithLicenceLocked()
         {
             Ui.Run(() =>
             {
-                using (var owl = Owl.Start())
+                using (var owl = Owl.Start(false))
                 {
-                    FormTray tray = owl.StartTray(false);
+                    var tray = new FormTray(0);
+                    string[] seen = null;
+                    new Thread(() =>
+                    {
+                        Thread.Sleep(2000);
+                        owl.Listen();
+                        for (int i = 0; i < 300 && seen == null; i++)
+                        {
+                            Thread.Sleep(100);
+                            tray.Invoke(new Action(() =>
+                            {
+                                if (tray._fmMain != null && tray._fmMain.Visible)
+                                    seen = new[] { UserLabel(tray), tray._fmMain.licenceToolStripStatusLabel.Text };
+                            }));
+                        }
+                        tray.BeginInvoke(new Action(Application.ExitThread));
+                    }) { IsBackground = true }.Start();
+                    Application.Run(tray);
 
+                    Assert.Equal(new[] { Resources.StrFormMain_UserNoLoggedIn, Resources.StrFormMain_LicenceLocked }, seen);
                     Assert.True(tray.WcfProxy.IsConnected());
-                    Assert.True(tray._fmMain.Visible);
-                    Assert.Equal(Resources.StrFormMain_UserNoLoggedIn, UserLabel(tray));
-                    Assert.Equal(Resources.StrFormMain_LicenceLocked, tray._fmMain.licenceToolStripStatusLabel.Text);
                 }
             });
         }

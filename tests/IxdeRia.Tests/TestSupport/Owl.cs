@@ -16,17 +16,26 @@ namespace IxdeRia.Tests
         private readonly string _sDataFolder = Path.Combine(Path.GetTempPath(), "owl-test-" + Guid.NewGuid().ToString("N"));
         private FormTray _tray;
 
-        public static Owl Start()
+        private int _nPort;
+
+        // bListen false: the program's settings point at the port, but the service starts only on Listen()
+        public static Owl Start(bool bListen = true)
         {
             var owl = new Owl();
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
-            int nPort = ((IPEndPoint)listener.LocalEndpoint).Port;
+            owl._nPort = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
-            owl.Host.Start("localhost", nPort, owl._sDataFolder);
+            if (bListen)
+                owl.Listen();
             Settings.Default["ServiceAddress"] = "localhost";
-            Settings.Default["ServicePort"] = nPort;
+            Settings.Default["ServicePort"] = owl._nPort;
             return owl;
+        }
+
+        public void Listen()
+        {
+            Host.Start("localhost", _nPort, _sDataFolder);
         }
 
         // the tray started as Application.Run starts it: it connects and opens the main window; then the
