@@ -156,6 +156,7 @@ namespace IxdeRia.Tests
                     Ui.Click(log, "iconButtonQuery_Click");
                     Assert.True(Ui.WaitFor(() => dgv.Rows.Count == 1));
                     Assert.Equal(new[] { "D2" }, Column(dgv, 6));
+                    Assert.EndsWith(" 1", Ui.Field<ToolStripStatusLabel>(log, "toolStripLabel").Text);   // the total listed
 
                     string sFile = Path.Combine(Path.GetTempPath(), "ixderia-log-" + Guid.NewGuid() + ".csv");
                     var dialogs = Ui.Expect().ThenFile(sFile).ThenMessage();

@@ -87,6 +87,7 @@ namespace IxdeRia.Tests
                     {
                         Ui.Click(page, "btRestore_Click");
                         Assert.Equal(new[] { string.Format(Resources.StrUCSettingsGeneral_BakRes_ResErr, "2") }, d.Messages);
+                        Assert.EndsWith("2", d.Messages[0]);
                     }
                     Assert.Equal(new[] { "Kept", "Added after" }, Systems(tray));
                     Assert.NotEqual(0, tray.User.Id);

@@ -184,6 +184,37 @@ namespace IxdeRia.Tests
             });
         }
 
+        // OK stays off while the new password is empty or not confirmed: an empty one would change nothing
+        [Fact]
+        public void ChangePasswordOkOnlyForANewConfirmedPassword()
+        {
+            Ui.Run(() =>
+            {
+                using (var owl = Owl.Start())
+                {
+                    FormTray tray = owl.StartTray();
+                    var enabled = new System.Collections.Generic.List<bool>();
+                    using (Ui.Expect().Then<FormChangePassword>(f =>
+                    {
+                        Button ok = Ui.Field<Button>(f, "btOK");
+                        enabled.Add(ok.Enabled);
+                        f.tbCurrentPassword.Text = "admin";
+                        enabled.Add(ok.Enabled);
+                        f.tbNewPassword.Text = "n3w";
+                        enabled.Add(ok.Enabled);
+                        f.tbConfirmPassword.Text = "n3w";
+                        enabled.Add(ok.Enabled);
+                        f.tbNewPassword.Text = f.tbConfirmPassword.Text = "";
+                        enabled.Add(ok.Enabled);
+                        f.DialogResult = DialogResult.Cancel;
+                    }))
+                        Ui.Click(tray._fmMain, "iconButtonChangePassword_Click");
+
+                    Assert.Equal(new[] { false, false, false, true, false }, enabled);
+                }
+            });
+        }
+
         [Fact]
         public void WrongCurrentPasswordIsRefused()
         {

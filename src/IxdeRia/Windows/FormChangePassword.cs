@@ -36,7 +36,7 @@ namespace IxdeRia
 
         private void tbNewPassword_TextChanged(object sender, EventArgs e)
         {
-            btOK.Enabled = tbNewPassword.Text == tbConfirmPassword.Text;
+            btOK.Enabled = tbNewPassword.Text != "" && tbNewPassword.Text == tbConfirmPassword.Text;
         }
 
         private void btOK_Click(object sender, EventArgs e)
@@ -137,6 +137,7 @@ namespace IxdeRia
             // 
             // btOK
             // 
+            this.btOK.Enabled = false;
             this.btOK.Location = new System.Drawing.Point(212, 145);
             this.btOK.Name = "btOK";
             this.btOK.Size = new System.Drawing.Size(75, 23);
