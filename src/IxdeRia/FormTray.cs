@@ -212,6 +212,10 @@ namespace IxdeRia
             UcFormMain = _fmMain;
             _fmMain = new FormMain(this);
             OpenFormMain();
+            // Mono raises no VisibleChanged when Load turns the maximized window back to normal: the badges and
+            // the licence line are filled here as a first show fills them
+            _fmMain.UpdateEventNotificationAreas();
+            _fmMain.CheckLicenceStatus();
             if (UcFormMain != null)
                 UcFormMain.Dispose();
         }

@@ -262,9 +262,17 @@ namespace IxdeRia.Tests
                     using (var owl = Owl.Start())
                     {
                         FormTray tray = owl.StartTray();
+                        tray.WcfProxy.InsertSystem(new QUANOMEXSystem { Description = "S1", IPAddress = "", SerialCommsParam = "" }, out long nSys);
+                        tray.WcfProxy.InsertPanel(new IxdeRia.WCF.Panel { RefSystem = nSys, PanelNumber = 1, Description = "P1" }, out long nPanel);
+                        tray.WcfProxy.InsertDevice(new Device { RefPanel = nPanel, Loop = 1, Address = 1, Description = "D1", CameraURL = "" }, out long nDevice);
+                        owl.Host.Fire(nDevice);
+                        Assert.True(Ui.WaitFor(() => tray._fmMain.iconButtonAlarm.Visible));
                         FormMain old = tray._fmMain;
                         var page = OpenSettings(tray);
                         Ui.Field<ComboBox>(page, "cbLanguage").SelectedItem = "Português";
+                        // the rebuilt window shows the active alarm and the licence line at once
+                        Assert.True(tray._fmMain.iconButtonAlarm.Visible);
+                        Assert.Equal("Erro de licença, por favor contacte o suporte técnico do fabricante.", tray._fmMain.licenceToolStripStatusLabel.Text);
                         Assert.Equal("pt", CultureInfo.DefaultThreadCurrentUICulture.TwoLetterISOLanguageName);
                         Assert.NotSame(old, tray._fmMain);
                         Assert.True(tray._fmMain.Visible);
