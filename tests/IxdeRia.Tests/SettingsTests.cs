@@ -278,8 +278,7 @@ namespace IxdeRia.Tests
                         Assert.True(tray._fmMain.Visible);
                         Assert.True(old.IsDisposed);
                         // logged in again, its texts come from the Portuguese resources, and the list shows the language chosen
-                        using (Ui.Expect().Then<FormLogin>(f => { f.tbUser.Text = "admin"; f.tbPassword.Text = "admin"; f.DialogResult = DialogResult.OK; }))
-                            Ui.Click(tray._fmMain, "iconButtonLogin_Click");
+                        StartTests.Login(tray, "admin", "admin");
                         Assert.Equal("Utilizador:admin", Ui.Field<ToolStripStatusLabel>(tray._fmMain, "endToolStripStatusLabel").Text);
                         Assert.Equal("Português", Ui.Field<ComboBox>(OpenSettings(tray), "cbLanguage").Text);
                     }

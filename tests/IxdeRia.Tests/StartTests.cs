@@ -14,7 +14,7 @@ namespace IxdeRia.Tests
         static string UserLabel(FormTray tray) => Ui.Field<ToolStripStatusLabel>(tray._fmMain, "endToolStripStatusLabel").Text;
         static bool SettingsShown(FormTray tray) => Ui.Field<IconButton>(tray._fmMain, "iconButtonSettings").Visible;
 
-        static void Login(FormTray tray, string sUser, string sPassword)
+        internal static void Login(FormTray tray, string sUser, string sPassword)
         {
             using (Ui.Expect().Then<FormLogin>(f => { f.tbUser.Text = sUser; f.tbPassword.Text = sPassword; f.DialogResult = DialogResult.OK; }))
                 Ui.Click(tray._fmMain, "iconButtonLogin_Click");
