@@ -83,6 +83,8 @@ namespace IxdeRia
                 return;
             _toolTip.Dispose();
             ClearAll();
+            _timer.Dispose();
+            _font.Dispose();
             _bDisposed = true;
             base.Dispose(bDisposing);
         }
@@ -128,16 +130,28 @@ namespace IxdeRia
         }
         public bool UpdatetItem(ItemData id)
         {
-            if (id.Index < 0 || id.Index >= _nMaxDevices)
+            if (id.Index < 0 || id.Index >= _nMaxDevices || _aItems[id.Index] == null)
                 return false;
+            if (_aItems[id.Index].ItemData != null)
+            {
+                if (_aItems[id.Index].ItemData.Image != null && _aItems[id.Index].ItemData.Image != id.Image)
+                    _aItems[id.Index].ItemData.Image.Dispose();
+                if (_aItems[id.Index].ItemData.AlternateImage != null && _aItems[id.Index].ItemData.AlternateImage != id.AlternateImage)
+                    _aItems[id.Index].ItemData.AlternateImage.Dispose();
+            }
             _aItems[id.Index].ItemData = id;
             _aItems[id.Index].CurrentImage = 0;
             Invalidate();
+            if (!_timer.Enabled && id.AlternateImage != null)
+            {
+                _timer.Enabled = true;
+                _timer.Start();
+            }
             return true;
         }
         public bool GetItem(int nIndex, ref ItemData id)
         {
-            if (nIndex < 0 || nIndex >= _nMaxDevices)
+            if (nIndex < 0 || nIndex >= _nMaxDevices || _aItems[nIndex] == null)
                 return false;
             id = _aItems[nIndex].ItemData;
             return true;

@@ -318,11 +318,11 @@ namespace IxdeRia
                     }
                     if (n == 6)
                     {
-                        strCol = strCol + "=\"" + dgvRow.Cells[n].Value.ToString().Trim() + "\"";
+                        strCol = strCol + "=\"" + dgvRow.Cells[n].Value.ToString().Trim().Replace("\"", "\"\"") + "\"";
                     }
                     else
                     {
-                        strCol = strCol + "\"" + dgvRow.Cells[n].Value.ToString().Trim() + "\"";
+                        strCol = strCol + "\"" + dgvRow.Cells[n].Value.ToString().Trim().Replace("\"", "\"\"") + "\"";
                     }
                 }
 

@@ -84,7 +84,7 @@ namespace IxdeRia
             {
                 if (CultureInfo.DefaultThreadCurrentUICulture.TwoLetterISOLanguageName.Equals(CultureInfo.GetCultureInfo("no").TwoLetterISOLanguageName) ||
                     CultureInfo.DefaultThreadCurrentUICulture.TwoLetterISOLanguageName.Equals(CultureInfo.GetCultureInfo("fi").TwoLetterISOLanguageName) ||
-                    CultureInfo.DefaultThreadCurrentUICulture.TwoLetterISOLanguageName.Equals(CultureInfo.GetCultureInfo("se").TwoLetterISOLanguageName))
+                    CultureInfo.DefaultThreadCurrentUICulture.TwoLetterISOLanguageName.Equals(CultureInfo.GetCultureInfo("sv").TwoLetterISOLanguageName))
                 {
                     //Zone LEDs not existent on these skins, so make invisible
                     ledZone1.Visible = false;
@@ -161,7 +161,7 @@ namespace IxdeRia
                     ledTestQueue.Location = new Point(ledTestQueue.Left + 6, ledTestQueue.Top - 3);
                     ledDisabledQueue.Location = new Point(ledDisabledQueue.Left + 6, ledDisabledQueue.Top - 1);
                 }
-                else if (CultureInfo.DefaultThreadCurrentUICulture.TwoLetterISOLanguageName.Equals(CultureInfo.GetCultureInfo("se").TwoLetterISOLanguageName))
+                else if (CultureInfo.DefaultThreadCurrentUICulture.TwoLetterISOLanguageName.Equals(CultureInfo.GetCultureInfo("sv").TwoLetterISOLanguageName))
                 {
                     //Sweden          
                     this.BackgroundImage = global::IxdeRia.Properties.Resources.PanelSkin_NORBETRA_SE;

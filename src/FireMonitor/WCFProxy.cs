@@ -86,8 +86,11 @@ namespace IxdeRia
 				binding.ReaderQuotas = System.Xml.XmlDictionaryReaderQuotas.Max;
 				binding.ReceiveTimeout = new TimeSpan(0, 10, 0);
 				binding.SendTimeout = new TimeSpan(0, 1, 0);
-				binding.ReliableSession?.InactivityTimeout = TimeSpan.MaxValue;
-				binding.ReliableSession?.Enabled = false;
+				if (binding.ReliableSession != null)
+				{
+					binding.ReliableSession.InactivityTimeout = TimeSpan.MaxValue;
+					binding.ReliableSession.Enabled = false;
+				}
 
 				EndpointAddress messageAddy = new EndpointAddress(sUrl);
 
@@ -146,9 +149,16 @@ namespace IxdeRia
 				return;
 			((ICommunicationObject)_wcf).Faulted -= new EventHandler(Channel_Faulted);
 			((ICommunicationObject)_wcf).Closed -= new EventHandler(Channel_Closed);
-			if (_bIsConnected)
+			if (((ICommunicationObject)_wcf).State == CommunicationState.Opened)
             {
-                _wcf.WUnsubscribeCallBacks(_guid);
+                try
+                {
+                    _wcf.WUnsubscribeCallBacks(_guid);
+                }
+                catch (Exception ex)
+                {
+                    WCFException("WCFProxy.Disconnect", ex);
+                }
 			}
 			IDisposable disposable = _wcf as IDisposable;
 			if (disposable != null)
@@ -175,6 +185,7 @@ namespace IxdeRia
 
 		internal void WCFException(string sContext, Exception ex)
 		{
+			Trace.TraceError(sContext + ": " + ex);
 		}
 
 		internal CommunicationResult GetUserFromId(out User User, long nId)

@@ -86,6 +86,7 @@ namespace IxdeRia
                 notifyIcon.Icon = Resources.TrayIconSrvNotRunning;
                 if (!WcfProxy.ClientVersionOK)
                 {
+                    timerConnect.Stop();
                     MessageBox.Show(Resources.StrFormTray_IncptVersion + " " + WcfProxy.ClientVersion + " / " + WcfProxy.MinClientVersion,
                         GetApplicationTitle(), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;

@@ -22,7 +22,8 @@ namespace IxdeRia
         {
             _fmTray = fmTray;
             InitializeComponent();
-            ControlPaint.DrawButton(System.Drawing.Graphics.FromHwnd(btPanelsView.Handle), 0, 0, btPanelsView.Width, btPanelsView.Height, ButtonState.Flat);
+            using (var g = System.Drawing.Graphics.FromHwnd(btPanelsView.Handle))
+                ControlPaint.DrawButton(g, 0, 0, btPanelsView.Width, btPanelsView.Height, ButtonState.Flat);
             btPanelsView.Text = Properties.Resources.StrGen_Panels;
             btZonesView.Text = Properties.Resources.StrGen_Zones;
             labelNoSystems.Text = Properties.Resources.StrFormSystemView_NoSystems;
@@ -253,6 +254,7 @@ namespace IxdeRia
                 {
                     FormPanelSkin frmPanel = new FormPanelSkin(_activePanel, _fmTray);
                     frmPanel.ShowDialog();
+                    frmPanel.Dispose();
                     return;
                 }
             }
@@ -288,6 +290,7 @@ namespace IxdeRia
                 var sys = _listSysConnections.FirstOrDefault(s => s.Id == panel.RefSystem);
                 FormDeviceSkin fds = new FormDeviceSkin(dev, panel, sys, _fmTray, false);
                 fds.ShowDialog();
+                fds.Dispose();
             }
         }
 

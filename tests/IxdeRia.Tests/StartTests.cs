@@ -54,22 +54,27 @@ namespace IxdeRia.Tests
             });
         }
 
-        // a service that no longer accepts this client's version: the tray says so and opens nothing
+        // a service that no longer accepts this client's version, found by a retry of the connect timer: the tray
+        // says so once, stops retrying, leaves no subscription behind and opens nothing
         [Fact]
-        public void RejectedClientVersionIsShownAndNothingOpens()
+        public void RejectedClientVersionIsShownOnceAndNothingOpens()
         {
             Ui.Run(() =>
             {
-                using (var owl = Owl.Start())
+                using (var owl = Owl.Start(false))
                 {
-                    owl.Host.MinClientVersion = "99.0.0.0";
                     var tray = new FormTray(0);
+                    tray.Show();
+                    owl.Listen();
+                    owl.Host.MinClientVersion = "99.0.0.0";
                     using (var d = Ui.Expect().ThenMessage())
                     {
-                        tray.Show();
-                        Assert.StartsWith(Resources.StrFormTray_IncptVersion, Assert.Single(d.Messages));
+                        Assert.True(Ui.WaitFor(() => d.Messages.Count == 1));
+                        Assert.StartsWith(Resources.StrFormTray_IncptVersion, d.Messages[0]);
+                        Ui.Pump(6000);
                     }
                     Assert.False(tray.WcfProxy.IsConnected());
+                    Assert.Equal(0, owl.Host.SubscriberCount);
                     Assert.Null(tray._fmMain);
                 }
             });

@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Linq;
 using System.Globalization;
 using System.Reflection;
 using System.Windows.Forms;
@@ -135,6 +136,16 @@ namespace IxdeRia.Tests
                     fds.btEnable.PerformClick();
                     Assert.Equal(Resources.SrvPanel_DeviceNormal, fds.lbStatus.Text);
 
+                    // disabled in the configuration (soft): shown disabled, and enabled again from here
+                    dev.Status = DeviceStatus.SoftDisabled;
+                    tray.WcfProxy.UpdateDevice(dev);
+                    fds.Close();
+                    fds = new FormDeviceSkin(dev, panel, sys[0], tray, false);
+                    fds.Show();
+                    Assert.True(fds.btEnable.Enabled && !fds.btDisable.Enabled);
+                    fds.btEnable.PerformClick();
+                    Assert.Equal(Resources.SrvPanel_DeviceNormal, fds.lbStatus.Text);
+
                     // the device's state as the service reports it while the window is open
                     owl.Host.Fire(devs[0]);
                     Assert.True(Ui.WaitFor(() => fds.lbStatus.Text == Resources.SrvPanel_DeviceFire));
@@ -194,12 +205,18 @@ namespace IxdeRia.Tests
                 {
                     using (var tray = new FormTray(1))
                     {
-                        foreach (string sLang in new[] { "no", "fi", "se", "en" })
+                        var screens = new System.Collections.Generic.List<Point>();
+                        foreach (string sLang in new[] { "no", "fi", "sv", "en" })
                         {
                             CultureInfo.DefaultThreadCurrentUICulture = CultureInfo.GetCultureInfo(sLang);
                             using (var fps = new FormPanelSkin(new Panel(), tray))
+                            {
                                 Assert.NotNull(fps.BackgroundImage);
+                                screens.Add(Ui.Field<Label>(fps, "lbScreen").Location);
+                            }
                         }
+                        // each Nordic skin places the display its own way; the others keep the generic place
+                        Assert.Equal(4, screens.Distinct().Count());
                     }
                 }
                 finally

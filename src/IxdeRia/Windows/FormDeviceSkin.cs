@@ -57,7 +57,7 @@ namespace IxdeRia
             lbAddress.Text = Helper.GetDeviceAddressLabel(_panel.PanelNumber, dev, _sys.LoopsPerPanel, _sys.LoopPresentation);
             lbPanel.Text = Resources.StrGen_Panel + " " + _panel.PanelNumber.ToString() + " - " + _panel.Description;
             lbStatus.Text = GetStatusText(dev.Status);
-            btEnable.Enabled = dev.Status == DeviceStatus.Isolated;
+            btEnable.Enabled = dev.Status == DeviceStatus.Isolated || dev.Status == DeviceStatus.SoftDisabled;
             btDisable.Enabled = !btEnable.Enabled;
         }
 

@@ -87,7 +87,7 @@ namespace IxdeRia
             if (CultureInfo.DefaultThreadCurrentUICulture.TwoLetterISOLanguageName.Equals(CultureInfo.GetCultureInfo("pt").TwoLetterISOLanguageName)) { cbLanguage.SelectedIndex = 1; return; }
             if (CultureInfo.DefaultThreadCurrentUICulture.TwoLetterISOLanguageName.Equals(CultureInfo.GetCultureInfo("no").TwoLetterISOLanguageName)) { cbLanguage.SelectedIndex = 2; return; }
             if (CultureInfo.DefaultThreadCurrentUICulture.TwoLetterISOLanguageName.Equals(CultureInfo.GetCultureInfo("fi").TwoLetterISOLanguageName)) { cbLanguage.SelectedIndex = 3; return; }
-            if (CultureInfo.DefaultThreadCurrentUICulture.TwoLetterISOLanguageName.Equals(CultureInfo.GetCultureInfo("se").TwoLetterISOLanguageName)) { cbLanguage.SelectedIndex = 4; return; }
+            if (CultureInfo.DefaultThreadCurrentUICulture.TwoLetterISOLanguageName.Equals(CultureInfo.GetCultureInfo("sv").TwoLetterISOLanguageName)) { cbLanguage.SelectedIndex = 4; return; }
             if (CultureInfo.DefaultThreadCurrentUICulture.TwoLetterISOLanguageName.Equals(CultureInfo.GetCultureInfo("tr").TwoLetterISOLanguageName)) { cbLanguage.SelectedIndex = 5; return; }
             if (CultureInfo.DefaultThreadCurrentUICulture.TwoLetterISOLanguageName.Equals(CultureInfo.GetCultureInfo("lt").TwoLetterISOLanguageName)) { cbLanguage.SelectedIndex = 6; return; }
             if (CultureInfo.DefaultThreadCurrentUICulture.TwoLetterISOLanguageName.Equals(CultureInfo.GetCultureInfo("uk").TwoLetterISOLanguageName)) { cbLanguage.SelectedIndex = 7; return; }
@@ -104,7 +104,7 @@ namespace IxdeRia
             if (cbLanguage.Text == "Português") { ChangeCulture("pt"); return; }
             if (cbLanguage.Text == "Norsk") { ChangeCulture("no"); return; }
             if (cbLanguage.Text == "Suomi") { ChangeCulture("fi"); return; }
-            if (cbLanguage.Text == "Svenska") { ChangeCulture("se"); return; }
+            if (cbLanguage.Text == "Svenska") { ChangeCulture("sv"); return; }
             if (cbLanguage.Text == "Türkçe") { ChangeCulture("tr"); return; }
             if (cbLanguage.Text == "Lietuvių kalba") { ChangeCulture("lt"); return; }
             if (cbLanguage.Text == "українська") { ChangeCulture("uk"); return; }
