@@ -106,7 +106,7 @@ namespace IxdeRia
             item.Text = Properties.Resources.StrComboBox_All;
             cbSystem.Items.Add(item);
 
-            String selected = "";
+            ComboboxItem selected = null;
 
             foreach (QUANOMEXSystem conn in _listSysConnections)
             {
@@ -115,12 +115,12 @@ namespace IxdeRia
                 item.Text = conn.Description;
 
                 if (_notification.RefSystem == conn.Id)
-                { selected = item.Text; }
+                { selected = item; }
 
                 cbSystem.Items.Add(item);
             }
 
-            int index = Math.Max(0, cbSystem.FindString(selected));
+            int index = selected == null ? 0 : cbSystem.Items.IndexOf(selected);
             cbSystem.SelectedIndex = index;
             #endregion
 
@@ -182,7 +182,7 @@ namespace IxdeRia
         private void cbSystem_SelectedIndexChanged(object sender, EventArgs e)
         {
             ComboboxItem item;
-            String selected = "";
+            ComboboxItem selected = null;
             #region Populate Panel
             cbPanel.Items.Clear();
             item = new ComboboxItem();
@@ -201,7 +201,7 @@ namespace IxdeRia
                     cbPanel.Items.Add(item);
 
                     if (_notification.RefPanel == panel.Id)
-                    { selected = item.Text; }
+                    { selected = item; }
                 }
             }
             else
@@ -218,7 +218,7 @@ namespace IxdeRia
                     cbPanel.Items.Add(item);
 
                     if (_notification.RefPanel == panel.Id)
-                    { selected = item.Text; }
+                    { selected = item; }
                 }
             }
 
@@ -232,7 +232,7 @@ namespace IxdeRia
             else
             {
                 cbPanel.Enabled = true;
-                int index = Math.Max(0, cbPanel.FindString(selected));
+                int index = selected == null ? 0 : cbPanel.Items.IndexOf(selected);
                 cbPanel.SelectedIndex = index;
             }
             #endregion
@@ -241,7 +241,7 @@ namespace IxdeRia
         private void cbPanel_SelectedIndexChanged(object sender, EventArgs e)
         {
             ComboboxItem item;
-            String selected = "";
+            ComboboxItem selected = null;
 
             #region Populate Device
             cbDevice.Items.Clear();
@@ -268,7 +268,7 @@ namespace IxdeRia
                             cbDevice.Items.Add(item);
 
                             if (_notification.RefDevice == dev.Id)
-                            { selected = item.Text; }
+                            { selected = item; }
                         }
                     }
                 }
@@ -287,7 +287,7 @@ namespace IxdeRia
                     cbDevice.Items.Add(item);
 
                     if (_notification.RefDevice == dev.Id)
-                    { selected = item.Text; }
+                    { selected = item; }
                 }
             }
 
@@ -299,7 +299,7 @@ namespace IxdeRia
             else
             {
                 cbDevice.Enabled = true;
-                int index = Math.Max(0, cbDevice.FindString(selected));
+                int index = selected == null ? 0 : cbDevice.Items.IndexOf(selected);
                 cbDevice.SelectedIndex = index;
             }
             #endregion

@@ -192,7 +192,7 @@ namespace IxdeRia
             panelNoSystems.Visible = false;
             splitContainer.Visible = true;
 
-            int nIndexToSel = 0;
+            ComboboxItem itemToSel = null;
             foreach (var panel in list)
             {
                 ComboboxItem it = new ComboboxItem();
@@ -202,13 +202,13 @@ namespace IxdeRia
                 {
                     it.Text += " - " + panel.IPAddress + ":" + panel.Port.ToString();
                 }
-                int nIdx = cbSystem.Items.Add(it);
+                cbSystem.Items.Add(it);
                 if (nSelectPanelId == panel.Id)
                 {
-                    nIndexToSel = nIdx;
+                    itemToSel = it;
                 }
             }
-            cbSystem.SelectedIndex = nIndexToSel;
+            cbSystem.SelectedIndex = itemToSel == null ? 0 : cbSystem.Items.IndexOf(itemToSel);
         }
         
         private void iconButtonAddConn_Click(object sender, EventArgs e)
@@ -754,7 +754,7 @@ namespace IxdeRia
             }
             DataGridViewRow row = dgvDevices.Rows[dgvDevices.CurrentCell.RowIndex];
             WCF.Device dev = (WCF.Device)row.Tag;
-            FormDeviceConfig frmConfig = new FormDeviceConfig(_fmTray.IsFFPlayAvailable, _fmTray._nOEMId, dev, row.Cells[1].Value.ToString(), row.Cells[4].Value.ToString());
+            FormDeviceConfig frmConfig = new FormDeviceConfig(_fmTray.IsFFPlayAvailable, _fmTray._nOEMId, dev, Convert.ToString(row.Cells[1].Value), row.Cells[4].Value.ToString());
 
             if (frmConfig.ShowDialog() != DialogResult.OK)
             {
@@ -884,97 +884,115 @@ namespace IxdeRia
 
         private void bwCmd_DoWork(object sender, DoWorkEventArgs e)
         {
-            if (e.Argument.GetType() == typeof(JsonImportData))
+            // an error of the worker is the caller's to show: the wait dialog closes as it does at the end
+            try
             {
-                JsonImportData data = (JsonImportData)e.Argument;
-                e.Result = data;
-                while (!System.Windows.Forms.Application.OpenForms.OfType<FormWait>().Any())
-                    Thread.Sleep(100);
+                if (e.Argument.GetType() == typeof(JsonImportData))
+                {
+                    JsonImportData data = (JsonImportData)e.Argument;
+                    e.Result = data;
+                    while (!System.Windows.Forms.Application.OpenForms.OfType<FormWait>().Any())
+                        Thread.Sleep(100);
 
-                int nLoopsPerPanel = 4;
-                if (_fmTray._nOEMId == 1 && _currentSystem.LoopsPerPanel == 3)
-                {
-                    nLoopsPerPanel = 3;
-                }
-                if (!data.JsonData.ParseFile(data.FileName, nLoopsPerPanel))
-                {
-                    data.ErrorMsg = data.JsonData.LastError;
-                    return;
-                }
-            }
-            else if (e.Argument.GetType() == typeof(JsonImportPanel))
-            {
-                JsonImportPanel data = (JsonImportPanel)e.Argument;
-                e.Result = data;
-                while (!System.Windows.Forms.Application.OpenForms.OfType<FormWait>().Any())
-                    Thread.Sleep(100);
-
-                WCF.Panel panel = new WCF.Panel();
-                panel.PanelNumber = data.Panel.PanelNumber;
-                panel.PanType = WCF.PanelType.Gekko;
-                panel.Description = data.Panel.Description;
-                panel.RefSystem = _currentSystem.Id;
-
-                WCF.Device[] currDevs;
-                if (data.PanelToReplace.Id > 0)
-                {
-                    _fmTray.WcfProxy.UnloadPanel(data.PanelToReplace);
-                    _fmTray.WcfProxy.DeletePanel(data.PanelToReplace);
-                    WCF.Panel[] panels = null;
-                    _fmTray.WcfProxy.QueryPanel(out panels, "RefSystem=" + _currentSystem.Id.ToString());
-                    panel.AddressableDevices = (panels == null || panels.Length == 0);
-                    _fmTray.WcfProxy.InsertPanel(panel, out long nInsertId);
-                    panel.Id = nInsertId;
-                }
-                else if (data.PanelToUpdate.Id > 0)
-                {
-                    data.PanelToUpdate.PanelNumber = data.Panel.PanelNumber;
-                    data.PanelToUpdate.PanType = data.Panel.PanType;
-                    data.PanelToUpdate.RefSystem = _currentSystem.Id;
-                    data.PanelToUpdate.Description = data.Panel.Description;
-                    _fmTray.WcfProxy.UpdatePanel(data.PanelToUpdate);
-                    panel = data.PanelToUpdate;
-                }
-                else
-                {
-                    WCF.Panel[] panels = null;
-                    _fmTray.WcfProxy.QueryPanel(out panels, "RefSystem=" + _currentSystem.Id.ToString());
-                    panel.AddressableDevices = (panels == null || panels.Length == 0);
-                    _fmTray.WcfProxy.InsertPanel(panel, out long nInsertId);
-                    panel.Id = nInsertId;
-                }
-
-                _fmTray.WcfProxy.QueryDevice(out currDevs, "RefPanel=" + panel.Id.ToString());
-                foreach (var item in data.ListDevices)
-                {
-                    WCF.Device device = new WCF.Device();
-                    if (data.PanelToUpdate.Id > 0)
+                    int nLoopsPerPanel = 4;
+                    if (_fmTray._nOEMId == 1 && _currentSystem.LoopsPerPanel == 3)
                     {
-                        device = currDevs.Where(s => s.Address == item.Address && s.Loop == item.Loop).FirstOrDefault();
+                        nLoopsPerPanel = 3;
                     }
-                    
-                    data.ZoneNumberToId.TryGetValue(item.ZoneNumber, out long zoneId);
-                    device.RefPanel = panel.Id;
-                    device.RefZone = zoneId;
-                    device.Loop = item.Loop;
-                    device.Address = item.Address;
-                    device.DevType = item.DevType;
-                    device.Description = item.Description;
-                    if (device.Id > 0)
+                    if (!data.JsonData.ParseFile(data.FileName, nLoopsPerPanel))
                     {
-                        _fmTray.WcfProxy.UpdateDevice(device);
-                        currDevs = currDevs.Where(s => s.Address != item.Address || s.Loop != item.Loop).ToArray();
+                        data.ErrorMsg = data.JsonData.LastError;
+                        return;
+                    }
+                }
+                else if (e.Argument.GetType() == typeof(JsonImportPanel))
+                {
+                    JsonImportPanel data = (JsonImportPanel)e.Argument;
+                    e.Result = data;
+                    while (!System.Windows.Forms.Application.OpenForms.OfType<FormWait>().Any())
+                        Thread.Sleep(100);
+
+                    WCF.Panel panel = new WCF.Panel();
+                    panel.PanelNumber = data.Panel.PanelNumber;
+                    panel.PanType = WCF.PanelType.Gekko;
+                    panel.Description = data.Panel.Description;
+                    panel.RefSystem = _currentSystem.Id;
+
+                    WCF.Device[] currDevs;
+                    if (data.PanelToReplace.Id > 0)
+                    {
+                        _fmTray.WcfProxy.UnloadPanel(data.PanelToReplace);
+                        if (_fmTray.WcfProxy.DeletePanel(data.PanelToReplace) != WCF.CommunicationResult.Ok)
+                            data.ErrorMsg = "WCFProxy.DeletePanel";
+                        WCF.Panel[] panels = null;
+                        _fmTray.WcfProxy.QueryPanel(out panels, "RefSystem=" + _currentSystem.Id.ToString());
+                        panel.AddressableDevices = (panels == null || panels.Length == 0);
+                        if (_fmTray.WcfProxy.InsertPanel(panel, out long nInsertId) != WCF.CommunicationResult.Ok)
+                            data.ErrorMsg = "WCFProxy.InsertPanel";
+                        panel.Id = nInsertId;
+                    }
+                    else if (data.PanelToUpdate.Id > 0)
+                    {
+                        data.PanelToUpdate.PanelNumber = data.Panel.PanelNumber;
+                        data.PanelToUpdate.PanType = data.Panel.PanType;
+                        data.PanelToUpdate.RefSystem = _currentSystem.Id;
+                        data.PanelToUpdate.Description = data.Panel.Description;
+                        if (_fmTray.WcfProxy.UpdatePanel(data.PanelToUpdate) != WCF.CommunicationResult.Ok)
+                            data.ErrorMsg = "WCFProxy.UpdatePanel";
+                        panel = data.PanelToUpdate;
                     }
                     else
-                        _fmTray.WcfProxy.InsertDevice(device, out long nInsertId);
-                }
+                    {
+                        WCF.Panel[] panels = null;
+                        _fmTray.WcfProxy.QueryPanel(out panels, "RefSystem=" + _currentSystem.Id.ToString());
+                        panel.AddressableDevices = (panels == null || panels.Length == 0);
+                        if (_fmTray.WcfProxy.InsertPanel(panel, out long nInsertId) != WCF.CommunicationResult.Ok)
+                            data.ErrorMsg = "WCFProxy.InsertPanel";
+                        panel.Id = nInsertId;
+                    }
 
-                foreach (var item in currDevs)
-                {
-                    System.Diagnostics.Trace.WriteLine("Deleting device from panel: " + item.RefPanel + ", " + item.Description);
-                    _fmTray.WcfProxy.DeleteDevice(item);
+                    if (_fmTray.WcfProxy.QueryDevice(out currDevs, "RefPanel=" + panel.Id.ToString()) != WCF.CommunicationResult.Ok)
+                        data.ErrorMsg = "WCFProxy.QueryDevice";
+                    foreach (var item in data.ListDevices)
+                    {
+                        WCF.Device device = new WCF.Device();
+                        if (data.PanelToUpdate.Id > 0)
+                        {
+                            device = currDevs.Where(s => s.Address == item.Address && s.Loop == item.Loop).FirstOrDefault();
+                        }
+                    
+                        data.ZoneNumberToId.TryGetValue(item.ZoneNumber, out long zoneId);
+                        device.RefPanel = panel.Id;
+                        device.RefZone = zoneId;
+                        device.Loop = item.Loop;
+                        device.Address = item.Address;
+                        device.DevType = item.DevType;
+                        device.Description = item.Description;
+                        if (device.Id > 0)
+                        {
+                            if (_fmTray.WcfProxy.UpdateDevice(device) != WCF.CommunicationResult.Ok)
+                                data.ErrorMsg = "WCFProxy.UpdateDevice";
+                            currDevs = currDevs.Where(s => s.Address != item.Address || s.Loop != item.Loop).ToArray();
+                        }
+                        else if (_fmTray.WcfProxy.InsertDevice(device, out long nInsertId) != WCF.CommunicationResult.Ok)
+                            data.ErrorMsg = "WCFProxy.InsertDevice";
+                    }
+
+                    foreach (var item in currDevs)
+                    {
+                        System.Diagnostics.Trace.WriteLine("Deleting device from panel: " + item.RefPanel + ", " + item.Description);
+                        if (_fmTray.WcfProxy.DeleteDevice(item) != WCF.CommunicationResult.Ok)
+                            data.ErrorMsg = "WCFProxy.DeleteDevice";
+                    }
                 }
-            }       
+            }
+            catch (Exception ex)
+            {
+                if (e.Result is JsonImportData dataFile)
+                    dataFile.ErrorMsg = ex.Message;
+                else if (e.Result is JsonImportPanel dataPanel)
+                    dataPanel.ErrorMsg = ex.Message;
+            }
         }
 
         private void bwCmd_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)

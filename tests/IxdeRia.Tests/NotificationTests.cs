@@ -12,12 +12,13 @@ namespace IxdeRia.Tests
     {
         long _nSystem, _nPanel2, _nNotification;
 
-        // a system "Edificio Norte" with two panels; with bSeed, an alarm notification for "Planta 2" with two targets
+        // a system "Edificio Norte" with two panels, the first one's name starting with the second's; with bSeed, an alarm
+        // notification for "Planta 2" with two targets
         UCSettingsNotifications OpenPage(FormTray tray, bool bSeed)
         {
             long nId;
             tray.WcfProxy.InsertSystem(new QUANOMEXSystem { Description = "Edificio Norte", IPAddress = "127.0.0.1", Port = 4001, SystemNumber = 1 }, out _nSystem);
-            tray.WcfProxy.InsertPanel(new Panel { Description = "Planta 1", PanelNumber = 1, RefSystem = _nSystem }, out nId);
+            tray.WcfProxy.InsertPanel(new Panel { Description = "Planta 20", PanelNumber = 1, RefSystem = _nSystem }, out nId);
             tray.WcfProxy.InsertPanel(new Panel { Description = "Planta 2", PanelNumber = 2, RefSystem = _nSystem }, out _nPanel2);
             if (bSeed)
             {
@@ -181,6 +182,23 @@ namespace IxdeRia.Tests
                     Assert.Empty(Notifications(tray));
                     Assert.Empty(Targets(tray));
                     Assert.Empty(Ui.Field<DataGridView>(page, "dgvNotifications").Rows);
+
+                    // the second of two rows edited: it stays the current one in the refilled list, and delete takes it
+                    tray.WcfProxy.InsertNotification(new Notification { Description = "Alfa", Alarm = true }, out long _);
+                    using (Ui.Expect().Then<FormNotification>(f =>
+                    {
+                        Ui.Field<TextBox>(f, "tbDescripton").Text = "Beta";
+                        Ui.Field<CheckBox>(f, "cbAlarm").Checked = true;
+                        Ui.Field<Button>(f, "btOK").PerformClick();
+                    }))
+                        Ui.Click(page, "iconButtonAddNot_Click");
+                    var dgv = Ui.Field<DataGridView>(page, "dgvNotifications");
+                    dgv.CurrentCell = dgv.Rows[1].Cells[1];
+                    using (Ui.Expect().Then<FormNotification>(f => Ui.Field<Button>(f, "btOK").PerformClick()))
+                        Ui.Click(page, "iconButtonEditNot_Click");
+                    using (Ui.Expect().ThenMessage(DialogResult.Yes))
+                        Ui.Click(page, "iconButtonDeleteNot_Click");
+                    Assert.Equal("Alfa", Notifications(tray).Single().Description);
                 }
             });
         }

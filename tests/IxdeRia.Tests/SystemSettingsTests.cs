@@ -61,11 +61,32 @@ namespace IxdeRia.Tests
                         Ui.Click(page, "iconButtonDeletePanel_Click");
                     Assert.True(Panels(tray).Single().AddressableDevices);
 
+                    // a device of a panel numbered 0 (no panel number in its row) opens for editing too
+                    tray.WcfProxy.InsertPanel(new Panel { PanelNumber = 0, Description = "Central", PanType = PanelType.Gekko, RefSystem = sys.Id }, out long nCentral);
+                    tray.WcfProxy.InsertDevice(new Device { RefPanel = nCentral, Loop = 1, Address = 9, DevType = DeviceType.CallPoint, Description = "Entrada" }, out _);
+                    Ui.Click(page, "cbSystem_SelectedIndexChanged");
+                    DataGridView devices = Grid(page, "dgvDevices");
+                    Func<DataGridViewRow> entrada = () => devices.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => ((Device)r.Tag).Description == "Entrada");
+                    Assert.True(Ui.WaitFor(() => entrada() != null));
+                    devices.CurrentCell = entrada().Cells[1];
+                    using (Ui.Expect().Then<FormDeviceConfig>(f => { f.tbDescription.Text = "Entrada sur"; f.DialogResult = DialogResult.OK; }))
+                        Ui.Click(page, "iconButtonEditDevice_Click");
+                    Assert.Contains(Devices(tray), d => d.Description == "Entrada sur");
+
                     using (Ui.Expect().ThenMessage(DialogResult.Yes))
                         Ui.Click(page, "iconButtonDeleteConn_Click");
                     Assert.Empty(Systems(tray));
                     Assert.Empty(Panels(tray));
                     Assert.Empty(Zones(tray));
+
+                    // a system listed before one that sorts ahead of it is still the one chosen after its edit
+                    using (Ui.Expect().Then<FormSystemConfig>(f => { f.nupNumber.Value = 2; f.tbDescripton.Text = "Norte"; f.DialogResult = DialogResult.OK; }))
+                        Ui.Click(page, "iconButtonAddConn_Click");
+                    Assert.True(Ui.WaitFor(() => Ui.Field<QUANOMEXSystem>(page, "_currentSystem").Description == "Norte"));
+                    tray.WcfProxy.InsertSystem(new QUANOMEXSystem { SystemNumber = 1, Description = "Sur", IPAddress = "" }, out _);
+                    using (Ui.Expect().Then<FormSystemConfig>(f => { f.tbDescripton.Text = "Norte B"; f.DialogResult = DialogResult.OK; }))
+                        Ui.Click(page, "iconButtonEditConn_Click");
+                    Assert.Equal("2 - Norte B", Ui.Field<ComboBox>(page, "cbSystem").Text);
                 }
             });
         }
@@ -162,6 +183,18 @@ namespace IxdeRia.Tests
                     Assert.Equal(new[] { "Recepcion", "Salida" }, devs.Select(d => d.Description));
                     Assert.Equal("OpticalDetector CallPoint", string.Join(" ", devs.Select(d => d.DevType)));
                     Assert.Equal(zones.Single(z => z.ZoneNumber == 2).Id, devs[1].RefZone);
+
+                    // the connection is lost during a panel's import (the proxy disconnects, as on a faulted channel):
+                    // its error is shown, not the success
+                    File.WriteAllText(sFile, "{ device_data: [ [ { text: 'Recepcion', zone: 1 } ] ], device_info: { '1': [ [ { type: 5 } ] ] } }");
+                    using (var dlg = Ui.Expect().ThenFile(sFile).Then<FormWait>(w => { })
+                        .Then<FormJsonImport>(f => { tray.WcfProxy.Disconnect(); f.DialogResult = DialogResult.OK; })
+                        .Then<FormWait>(w => { }).ThenMessage())
+                    {
+                        Ui.Click(page, "iconButtonLoad_Click");
+                        Assert.True(dlg.AllAnswered);
+                        Assert.NotEqual(Properties.Resources.StrUCSettingsSys_ImportingSuccess, dlg.Messages.Single());
+                    }
                 }
             });
         }

@@ -207,6 +207,7 @@ namespace IxdeRia
 
             if (dgvNotifications.Rows.Count > 0)
             {
+                dgvNotifications.CurrentCell = dgvNotifications.Rows[nSelRow].Cells[0];
                 dgvNotifications.Rows[nSelRow].Selected = true;
             }
         }
@@ -256,6 +257,9 @@ namespace IxdeRia
                 return;
 
             FillList(dgvNotifications.CurrentCell.RowIndex);
+            foreach (DataGridViewRow rowFilled in dgvNotifications.Rows)
+                if (((Notification)rowFilled.Tag).Id == ((Notification)row.Tag).Id)
+                    dgvNotifications.CurrentCell = rowFilled.Cells[0];
         }
 
         private void btSMTP_Click(object sender, EventArgs e)

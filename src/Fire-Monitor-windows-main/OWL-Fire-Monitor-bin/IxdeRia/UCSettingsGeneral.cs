@@ -249,9 +249,8 @@ namespace IxdeRia
                     _fmTray.WcfProxy.GetFile(data.FileNameFromServer, out fileStream);
                     try
                     {
-                        FileStream fs = System.IO.File.Create(data.FileNameLocal);
-                        fileStream.CopyTo(fs);
-                        fs.Close();
+                        using (FileStream fs = System.IO.File.Create(data.FileNameLocal))
+                            fileStream.CopyTo(fs);
                     }
                     catch (Exception ex)
                     {
