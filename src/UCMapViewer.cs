@@ -125,6 +125,11 @@ namespace IxdeRia
 
 				this.ClearAll();
 
+				_timer.Dispose();
+				_font.Dispose();
+				_brushRect.Dispose();
+				_penRect.Dispose();
+
 				_bDisposed = true;
 				base.Dispose(bDisposing);
 			}
@@ -203,6 +208,8 @@ namespace IxdeRia
 				_lMapItem.Remove(data);
 				if (data.MapItem.Image != null)
 					data.MapItem.Image.Dispose();
+				if (data.MapItem.AlternateImage != null)
+					data.MapItem.AlternateImage.Dispose();
 			}
 
 			// Redraw the control.
@@ -556,6 +563,7 @@ namespace IxdeRia
 
 				//draw text
 				g.DrawString(mi.Label, _font, Brushes.Black, new RectangleF(txtStartX, txtStartY, szText.Width, szText.Height), format);
+				format.Dispose();
 			}
 
 			// draw actual image
@@ -726,8 +734,8 @@ namespace IxdeRia
 			rect.Width -= 4;
 			rect.Height -= 4;
 
-			// process if there is a main image
-			if (_img != null)
+			// process if there is a preview image
+			if (_imgPreview != null)
 			{
 				Size size = _imgPreview.Size;
 				float scale = Math.Min(((float)rect.Width / (float)size.Width), ((float)rect.Height / (float)size.Height));
@@ -735,8 +743,8 @@ namespace IxdeRia
 				rect.Width = (float)(int)(size.Width * scale);
 				rect.Height = (float)(int)(size.Height * scale);
 
-				rect.X = ((float)_rectImagePreview.Width - rect.Width) / 2 + 3;
-				rect.Y = ((float)_rectImagePreview.Height - rect.Height) / 2 + 3;
+				rect.X = _rectImagePreview.X + ((float)_rectImagePreview.Width - rect.Width) / 2 + 3;
+				rect.Y = _rectImagePreview.Y + ((float)_rectImagePreview.Height - rect.Height) / 2 + 3;
 			}
 			return rect;
 		}
@@ -799,8 +807,8 @@ namespace IxdeRia
 		//This handles the drag over event.
 		private void OnDragOver(object sender, DragEventArgs e)
 		{
-			//if no map item is saved, return ( this should not happen)
-			if (_mapItemDragDrop == null)
+			//if no map item is saved ( this should not happen) or no image is set, return
+			if (_mapItemDragDrop == null || _img == null)
 				return;
 
 			//get position of mouse in the map
@@ -859,6 +867,9 @@ namespace IxdeRia
 			//if the map item is dropped
 			if (MapItemDropped != null)
 				MapItemDropped(this._mapItemDragDrop.MapItem);
+
+			//the dropped map item stays, it is no longer being dragged
+			this._mapItemDragDrop = null;
 		}
 
 		//This handles the mouse move event.
@@ -1038,8 +1049,8 @@ namespace IxdeRia
 				if (!this._bAllowMouseWheelScaleMapItem)
 					return;
 
-				//get current scale
-				int nNewScale = miData.MapItem.ImageScale;
+				//get current scale (0 is the original size, as 100)
+				int nNewScale = miData.MapItem.ImageScale > 0 ? miData.MapItem.ImageScale : 100;
 
 				//if scrolling up
 				if (e.Delta > 0)

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using IxdeRia.Properties;
 using IxdeRia.WCF;
@@ -96,6 +97,11 @@ namespace IxdeRia.Tests
                         UCMapViewer viewer = Ui.Field<UCMapViewer>(f, "mapViewer");
                         Place(f, 2, "Zona escalera", 0);
                         Place(f, 0, "Tejado", 60);
+                        // something else (a file of another program) dragged in and out again leaves the icons placed
+                        typeof(Control).GetMethod("OnDragEnter", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(viewer,
+                            new object[] { new DragEventArgs(new DataObject(DataFormats.Text, "plano.txt"), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None) });
+                        typeof(Control).GetMethod("OnDragLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(viewer, new object[] { EventArgs.Empty });
+                        Assert.Equal(2, viewer.UCMapItems.Count);
                         ptBefore = viewer.UCMapItems[0].Location;
                         Mouse.Drag(OnScreen(viewer, 0), OnScreen(viewer, 0) + new Size(30, 90));
                         Assert.True(viewer.UCMapItems[0].Location.Y > ptBefore.Y);
@@ -174,7 +180,11 @@ namespace IxdeRia.Tests
                         Ui.Click(page, "deleteToolStripMenuItem_Click");
                         Assert.Equal(Resources.StrUCSettingsMap_MB_CannotDelMapChilds, dialogs.Messages.Single());
                     }
+                    // the images of both maps are gone from the service: B becomes the default, and the list still paints
+                    File.Delete(Path.Combine(owl.Host.DataFolder, "Maps", "a.png"));
+                    File.Delete(Path.Combine(owl.Host.DataFolder, "Maps", "b.png"));
                     Ui.Click(page, "setAsDefaultToolStripMenuItem_Click");
+                    Ui.Field<DataGridView>(page, "dgvMaps").Refresh();
                     SelectMap(page, "A");
                     using (Ui.Expect().ThenMessage(DialogResult.Yes))
                         Ui.Click(page, "deleteToolStripMenuItem_Click");

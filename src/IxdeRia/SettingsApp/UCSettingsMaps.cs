@@ -440,7 +440,8 @@ namespace IxdeRia
 
 					// Rimuove bandiera immagine mappa originale
 					var cel = ((DataGridViewImageCell)dataRow.Cells[0]);
-					((Image)cel.Value).Dispose();
+					((Image)cel.Value)?.Dispose();
+					cel.Value = null;
 					Stream fileStreamTemp;
 					_fmTray.WcfProxy.GetFile( @"Maps\" + mapLocalTemp.MapImage, out fileStreamTemp);
 					if ( fileStreamTemp == null) break;
@@ -455,7 +456,8 @@ namespace IxdeRia
 			var selectedRow = dgvMaps.Rows[dgvMaps.CurrentCell.RowIndex];
 
 			var celImg = ((DataGridViewImageCell)selectedRow.Cells[0]);
-			((Image)celImg.Value).Dispose( );
+			((Image)celImg.Value)?.Dispose( );
+			celImg.Value = null;
 			// Legge file mappa originale da server dati
 			Stream fileStream;
 			_fmTray.WcfProxy.GetFile( @"Maps\" + mapLocal.MapImage, out fileStream);
