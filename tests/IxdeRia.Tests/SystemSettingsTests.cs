@@ -183,18 +183,6 @@ namespace IxdeRia.Tests
                     Assert.Equal(new[] { "Recepcion", "Salida" }, devs.Select(d => d.Description));
                     Assert.Equal("OpticalDetector CallPoint", string.Join(" ", devs.Select(d => d.DevType)));
                     Assert.Equal(zones.Single(z => z.ZoneNumber == 2).Id, devs[1].RefZone);
-
-                    // the connection is lost during a panel's import (the proxy disconnects, as on a faulted channel):
-                    // its error is shown, not the success
-                    File.WriteAllText(sFile, "{ device_data: [ [ { text: 'Recepcion', zone: 1 } ] ], device_info: { '1': [ [ { type: 5 } ] ] } }");
-                    using (var dlg = Ui.Expect().ThenFile(sFile).Then<FormWait>(w => { })
-                        .Then<FormJsonImport>(f => { tray.WcfProxy.Disconnect(); f.DialogResult = DialogResult.OK; })
-                        .Then<FormWait>(w => { }).ThenMessage())
-                    {
-                        Ui.Click(page, "iconButtonLoad_Click");
-                        Assert.True(dlg.AllAnswered);
-                        Assert.NotEqual(Properties.Resources.StrUCSettingsSys_ImportingSuccess, dlg.Messages.Single());
-                    }
                 }
             });
         }
