@@ -132,21 +132,9 @@ namespace IxdeRia
         {
             if (id.Index < 0 || id.Index >= _nMaxDevices || _aItems[id.Index] == null)
                 return false;
-            if (_aItems[id.Index].ItemData != null)
-            {
-                if (_aItems[id.Index].ItemData.Image != null && _aItems[id.Index].ItemData.Image != id.Image)
-                    _aItems[id.Index].ItemData.Image.Dispose();
-                if (_aItems[id.Index].ItemData.AlternateImage != null && _aItems[id.Index].ItemData.AlternateImage != id.AlternateImage)
-                    _aItems[id.Index].ItemData.AlternateImage.Dispose();
-            }
             _aItems[id.Index].ItemData = id;
             _aItems[id.Index].CurrentImage = 0;
             Invalidate();
-            if (!_timer.Enabled && id.AlternateImage != null)
-            {
-                _timer.Enabled = true;
-                _timer.Start();
-            }
             return true;
         }
         public bool GetItem(int nIndex, ref ItemData id)
