@@ -95,7 +95,7 @@ namespace OWLStandIn
 
         public void Dispose() => Stop();
 
-        // the client's binding (src/FireMonitor/WCFProxy.cs, Connect)
+        // the client's binding (src/WCFProxy.cs, Connect)
         internal static NetTcpBinding CreateBinding()
         {
             var binding = new NetTcpBinding();
