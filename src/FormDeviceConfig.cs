@@ -25,7 +25,7 @@ namespace IxdeRia
         private Button btOK;
         private Button btCancel;
 
-        public FormDeviceConfig(bool bFFPlayAvailable, int nOEMId, Device dev, string sAddress, string sZone)
+        public FormDeviceConfig(bool bFFPlayAvailable, int nOEMId, Device dev, string sPanel, string sZone)
         {
             Dev = dev;
             this.InitializeComponent();
@@ -48,7 +48,7 @@ namespace IxdeRia
                     cbType.SelectedIndex = nIdx;
                 }
             }
-            tbAddress.Text = sAddress + "." + dev.Loop.ToString() + "." + dev.Address.ToString("000");
+            tbAddress.Text = sPanel + "." + dev.Loop.ToString() + "." + dev.Address.ToString("000");
             tbZone.Text = sZone;
             tbDescription.Text = dev.Description;
             tbCameraURL.Text = dev.CameraURL;

@@ -159,11 +159,11 @@ namespace IxdeRia
             {
                 for (int nMonth = (nYear != dtpStart.Value.Year ? 1 : dtpStart.Value.Month); nMonth <= (nYear != dtpEnd.Value.Year ? 12 : dtpEnd.Value.Month); nMonth++)
                 {
-                    int L = events.Length;
+                    int nOldLength = events.Length;
                     Event[] eventsTmp;
                     _fmTray.WcfProxy.QueryEvent(out eventsTmp, nYear, nMonth, strFilter + strType);
                     Array.Resize(ref events, events.Length + eventsTmp.Length);
-                    Array.Copy(eventsTmp, 0, events, L, eventsTmp.Length);
+                    Array.Copy(eventsTmp, 0, events, nOldLength, eventsTmp.Length);
                 }
             }
 

@@ -305,7 +305,7 @@ namespace IxdeRia
             if (_fmTray.EventAlarms.Count > 0)
             {
                 //number of the active alarms
-                iconButtonAlarm.Text = GetBadgerTextFromListEvent(_fmTray.EventAlarms.Count);
+                iconButtonAlarm.Text = GetBadgeText(_fmTray.EventAlarms.Count);
 
                 // set active alarm button visible at its place
                 flowLayoutPanel.Controls.SetChildIndex(iconButtonAlarm, 4);
@@ -317,7 +317,7 @@ namespace IxdeRia
             if (_fmTray.EventWarnings.Count > 0)
             {
                 //number of the active warnings
-                iconButtonWarning.Text = GetBadgerTextFromListEvent(_fmTray.EventWarnings.Count);
+                iconButtonWarning.Text = GetBadgeText(_fmTray.EventWarnings.Count);
 
                 // set active warning button visible at its place
                 flowLayoutPanel.Controls.SetChildIndex(iconButtonWarning, 5);
@@ -328,7 +328,7 @@ namespace IxdeRia
 
             if (_fmTray.DeviceDisabled.GetLength(0) > 0)
             {
-                iconButtonDisabled.Text = GetBadgerTextFromListEvent(_fmTray.DeviceDisabled.GetLength(0));
+                iconButtonDisabled.Text = GetBadgeText(_fmTray.DeviceDisabled.GetLength(0));
 
                 // set disabled devices button visible at its place
                 flowLayoutPanel.Controls.SetChildIndex(iconButtonDisabled, 6);
@@ -338,7 +338,7 @@ namespace IxdeRia
                 iconButtonDisabled.Visible = false;
         }
 
-        private string GetBadgerTextFromListEvent(int nItems)
+        private string GetBadgeText(int nItems)
         {
             string strText = "";
             if (nItems > 0 && nItems < 100)
@@ -440,15 +440,15 @@ namespace IxdeRia
 
             if (!bMapView && (evt.Type == EventType.Alarm || evt.Type == EventType.Warning))
             {
-                bool bRefreshed = true;
+                bool bOpenEventList = true;
                 if (panelMain.Controls[0].GetType() == typeof(FormSystemView))
                 {
                     ((FormSystemView)panelMain.Controls[0]).RefreshViewer();
-                    bRefreshed = false;
+                    bOpenEventList = false;
                 }
 
                 // open alarm list if there is no map with the panel or device
-                if (bRefreshed)
+                if (bOpenEventList)
                 {
                     if (evt.Type == EventType.Alarm)
                         iconButtonAlarm_Click(null, null);

@@ -198,7 +198,7 @@ namespace IxdeRia
             lView.TabIndex = 1;
             lView.UseCompatibleStateImageBehavior = false;
             lView.View = View.List;
-            lView.ItemDrag += new ItemDragEventHandler(lViewDevices_ItemDrag);
+            lView.ItemDrag += new ItemDragEventHandler(lView_ItemDrag);
             // 
             // cbZone
             // 

@@ -282,9 +282,9 @@ namespace IxdeRia
             lView.Clear();
             if (cbType.SelectedIndex == 0)  //map type
             {
-                MapLocal[] _listMaps;
-                _fmTray.WcfProxy.QueryMapLocal(out _listMaps, "Id<>" + _mapLocal.Id.ToString());
-                foreach (MapLocal map in _listMaps)
+                MapLocal[] listMaps;
+                _fmTray.WcfProxy.QueryMapLocal(out listMaps, "Id<>" + _mapLocal.Id.ToString());
+                foreach (MapLocal map in listMaps)
                 {
                     if (!_listMapsInMap.Contains(map.Id))
                     {
@@ -299,9 +299,9 @@ namespace IxdeRia
             }
             else if (cbType.SelectedIndex == 1) //panel type
             {
-                Panel[] _listPanels;
-                _fmTray.WcfProxy.QueryPanel(out _listPanels, "RefSystem=" + selectedSystem.Id.ToString());
-                foreach (Panel panel in _listPanels)
+                Panel[] listPanels;
+                _fmTray.WcfProxy.QueryPanel(out listPanels, "RefSystem=" + selectedSystem.Id.ToString());
+                foreach (Panel panel in listPanels)
                 {
                     if (!_listPanelsInMap.Contains(panel.Id))
                     {
@@ -316,16 +316,16 @@ namespace IxdeRia
             }
             else if (cbType.SelectedIndex == 2) //zone type
             {
-                Zone[] _listZones;
-                _fmTray.WcfProxy.QueryZone(out _listZones, "RefSystem=" + selectedSystem.Id.ToString());
-                foreach (Zone panel in _listZones)
+                Zone[] listZones;
+                _fmTray.WcfProxy.QueryZone(out listZones, "RefSystem=" + selectedSystem.Id.ToString());
+                foreach (Zone zone in listZones)
                 {
-                    if (!_listZonesInMap.Contains(panel.Id))
+                    if (!_listZonesInMap.Contains(zone.Id))
                     {
-                        if (cbShowAll.Checked || !_listMapIconnAssigned.Any(s => s.RefTo == panel.Id && s.TypeRef == MapTypeRef.Zone && s.RefMap != _mapLocal.Id))
+                        if (cbShowAll.Checked || !_listMapIconnAssigned.Any(s => s.RefTo == zone.Id && s.TypeRef == MapTypeRef.Zone && s.RefMap != _mapLocal.Id))
                         {
-                            ListViewItem item = new ListViewItem(panel.Description, 2);
-                            item.Tag = panel;
+                            ListViewItem item = new ListViewItem(zone.Description, 2);
+                            item.Tag = zone;
                             lView.Items.Add(item);
                         }
                     }
@@ -401,17 +401,17 @@ namespace IxdeRia
             if (cbType.SelectedIndex != 3) return;
             Panel panel = (Panel)((ComboboxItem)cbPanel.SelectedItem).Tag;
             Device[] listDevices = null;
-            Device[] _listDevices = null;
-            _fmTray.WcfProxy.QueryDevice(out _listDevices, "RefPanel=" + panel.Id.ToString()+" ORDER BY Description");
-            if (_listDevices == null) return;
+            Device[] listPanelDevices = null;
+            _fmTray.WcfProxy.QueryDevice(out listPanelDevices, "RefPanel=" + panel.Id.ToString()+" ORDER BY Description");
+            if (listPanelDevices == null) return;
             if (((ComboboxItem)cbZone.SelectedItem).Tag == null)
             {
-                listDevices = _listDevices;
+                listDevices = listPanelDevices;
             }
             else
             {
                 Zone selZone = (Zone)((ComboboxItem)cbZone.SelectedItem).Tag;
-                listDevices = _listDevices.Where(s => s.RefZone == selZone.Id).ToArray();
+                listDevices = listPanelDevices.Where(s => s.RefZone == selZone.Id).ToArray();
             }
             if (listDevices == null) return;
             lView.Clear();
@@ -429,7 +429,7 @@ namespace IxdeRia
             }
         }
 
-        private void lViewDevices_ItemDrag(object sender, ItemDragEventArgs e)
+        private void lView_ItemDrag(object sender, ItemDragEventArgs e)
         {
             UCMapViewer.UCMapItem ucmi = new UCMapViewer.UCMapItem();
             MapIcon mIcon = new MapIcon { RefMap = _mapLocal.Id , LabelOptions = 1 /* bottom */};

@@ -252,11 +252,11 @@ namespace IxdeRia
 
             if (((ComboboxItem)cbPanel.SelectedItem).Tag == null)
             {
-                foreach (ComboboxItem sys in cbPanel.Items)
+                foreach (ComboboxItem panelItem in cbPanel.Items)
                 {
-                    if (sys.Tag != null)
+                    if (panelItem.Tag != null)
                     {
-                        Panel panel = (Panel)sys.Tag;
+                        Panel panel = (Panel)panelItem.Tag;
                         var query = _listDevice.Where((s) => s.RefPanel == panel.Id);
                         foreach (Device dev in query.ToArray())
                         {
@@ -318,24 +318,24 @@ namespace IxdeRia
                 return;
             }
 
-            NotificationTarget nTar = new NotificationTarget();
-            nTar.Address = fmNotar.tbAddress.Text;
-            nTar.Type = (fmNotar.cbType.SelectedIndex == 0) ? TargetType.Email : TargetType.Sms;
+            NotificationTarget target = new NotificationTarget();
+            target.Address = fmNotar.tbAddress.Text;
+            target.Type = (fmNotar.cbType.SelectedIndex == 0) ? TargetType.Email : TargetType.Sms;
 
             var row = new DataGridViewRow();
-            row.Tag = nTar;
+            row.Tag = target;
             row.Height = 28;
 
             var imCell = new DataGridViewImageCell();
-            if (nTar.Type == TargetType.Email)
+            if (target.Type == TargetType.Email)
                 imCell.Value = IconChar.Envelope.ToBitmap(System.Drawing.Color.Black, 24);
             else
                 imCell.Value = IconChar.Phone.ToBitmap(System.Drawing.Color.Black, 24);
             row.Cells.Add(imCell);
 
             var txtCell = new DataGridViewTextBoxCell();
-            txtCell.Tag = nTar;
-            txtCell.Value = nTar.Address;
+            txtCell.Tag = target;
+            txtCell.Value = target.Address;
             row.Cells.Add(txtCell);
 
             dgvTargets.Rows.Add(row);
@@ -351,12 +351,12 @@ namespace IxdeRia
             { return; }
 
             var row = dgvTargets.Rows[dgvTargets.CurrentCell.RowIndex];
-            NotificationTarget nTar = (NotificationTarget)row.Tag;
+            NotificationTarget target = (NotificationTarget)row.Tag;
             dgvTargets.Rows.Remove(row);
 
-            if (nTar.Id > 0)
+            if (target.Id > 0)
             {
-                _listDeletedTargets.Add(nTar);
+                _listDeletedTargets.Add(target);
             }
         }
 
@@ -369,24 +369,24 @@ namespace IxdeRia
             { return; }
 
             var row = dgvTargets.Rows[dgvTargets.CurrentCell.RowIndex];
-            NotificationTarget nTar = (NotificationTarget)row.Tag;
+            NotificationTarget target = (NotificationTarget)row.Tag;
 
             FormNotificationTarget fmNotar = new FormNotificationTarget();
-            fmNotar.tbAddress.Text = nTar.Address;
-            fmNotar.cbType.SelectedIndex = (nTar.Type == TargetType.Email)? 0 : 1;
+            fmNotar.tbAddress.Text = target.Address;
+            fmNotar.cbType.SelectedIndex = (target.Type == TargetType.Email)? 0 : 1;
             if (fmNotar.ShowDialog() != DialogResult.OK)
             {
                 return;
             }
 
-            nTar.Address = fmNotar.tbAddress.Text;
-            nTar.Type = (fmNotar.cbType.SelectedIndex == 0) ? TargetType.Email : TargetType.Sms;
-            row.Tag = nTar;
-            if (nTar.Type == TargetType.Email)
+            target.Address = fmNotar.tbAddress.Text;
+            target.Type = (fmNotar.cbType.SelectedIndex == 0) ? TargetType.Email : TargetType.Sms;
+            row.Tag = target;
+            if (target.Type == TargetType.Email)
                 row.Cells[0].Value = IconChar.Envelope.ToBitmap(System.Drawing.Color.Black, 24);
             else
                 row.Cells[0].Value = IconChar.Phone.ToBitmap(System.Drawing.Color.Black, 24);
-            row.Cells[1].Value = nTar.Address;
+            row.Cells[1].Value = target.Address;
         }
 
         private void cbAlarm_CheckedChanged(object sender, EventArgs e)

@@ -24,7 +24,7 @@ namespace IxdeRia
         private Button btCancel;
         internal NumericUpDown nupPort;
         internal NumericUpDown nupNumber;
-        private Label labelPanelNumber;
+        private Label labelNumber;
         private Label labelLoopPresentation;
         internal ComboBox cbLoopPresentation;
         internal ComboBox cbLoopsPerPanel;
@@ -45,7 +45,7 @@ namespace IxdeRia
             this.btCancel.Text = Resources.StrGen_Cancel;
             this.Text = Resources.StrGen_System;
             this.labelDescripton.Text = Resources.StrGen_Description + ":";
-            this.labelPanelNumber.Text = Resources.StrGen_Number + ":";
+            this.labelNumber.Text = Resources.StrGen_Number + ":";
             this.labelIPAddress.Text = Resources.StrGen_IPAddress + ":";
             this.labelPort.Text = Resources.StrGen_Port + ":";
             lbRetries.Text = Resources.StrGen_CommandRetries + ":";
@@ -75,7 +75,7 @@ namespace IxdeRia
             }
         }
 
-        void FormSystemConnection_Load(object sender, EventArgs e)
+        void FormSystemConfig_Load(object sender, EventArgs e)
         {
             tbIPAddress_TextChanged(null, null);
         }
@@ -113,7 +113,7 @@ namespace IxdeRia
             this.cbLoopPresentation = new System.Windows.Forms.ComboBox();
             this.labelLoopPresentation = new System.Windows.Forms.Label();
             this.nupNumber = new System.Windows.Forms.NumericUpDown();
-            this.labelPanelNumber = new System.Windows.Forms.Label();
+            this.labelNumber = new System.Windows.Forms.Label();
             this.nupPort = new System.Windows.Forms.NumericUpDown();
             this.labelPort = new System.Windows.Forms.Label();
             this.tbIPAddress = new System.Windows.Forms.TextBox();
@@ -142,7 +142,7 @@ namespace IxdeRia
             this.groupBox1.Controls.Add(this.gpProtrocol);
             this.groupBox1.Controls.Add(this.gpLoops);
             this.groupBox1.Controls.Add(this.nupNumber);
-            this.groupBox1.Controls.Add(this.labelPanelNumber);
+            this.groupBox1.Controls.Add(this.labelNumber);
             this.groupBox1.Controls.Add(this.nupPort);
             this.groupBox1.Controls.Add(this.labelPort);
             this.groupBox1.Controls.Add(this.tbIPAddress);
@@ -220,14 +220,14 @@ namespace IxdeRia
             0});
             this.nupNumber.ValueChanged += new System.EventHandler(this.tbIPAddress_TextChanged);
             // 
-            // labelPanelNumber
+            // labelNumber
             // 
-            this.labelPanelNumber.Location = new System.Drawing.Point(34, 52);
-            this.labelPanelNumber.Name = "labelPanelNumber";
-            this.labelPanelNumber.Size = new System.Drawing.Size(118, 23);
-            this.labelPanelNumber.TabIndex = 2;
-            this.labelPanelNumber.Text = "Number:";
-            this.labelPanelNumber.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.labelNumber.Location = new System.Drawing.Point(34, 52);
+            this.labelNumber.Name = "labelNumber";
+            this.labelNumber.Size = new System.Drawing.Size(118, 23);
+            this.labelNumber.TabIndex = 2;
+            this.labelNumber.Text = "Number:";
+            this.labelNumber.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // nupPort
             // 
@@ -422,7 +422,7 @@ namespace IxdeRia
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "System";
-            this.Load += new System.EventHandler(this.FormSystemConnection_Load);
+            this.Load += new System.EventHandler(this.FormSystemConfig_Load);
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.nupNumber)).EndInit();

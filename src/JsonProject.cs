@@ -65,12 +65,12 @@ namespace IxdeRia
                                 WCF.DeviceType type = WCF.DeviceType.NotFitted;
                                 try
                                 {
-                                    JsonProject.DeviceInfo[][] devicesInLoop;
-                                    if (project.DeviceInfo != null && project.DeviceInfo.TryGetValue(nPanel.ToString(), out devicesInLoop))
+                                    JsonProject.DeviceInfo[][] panelDevicesByLoop;
+                                    if (project.DeviceInfo != null && project.DeviceInfo.TryGetValue(nPanel.ToString(), out panelDevicesByLoop))
                                     {
-                                        if (devicesInLoop != null)
+                                        if (panelDevicesByLoop != null)
                                         {
-                                            int pType = (int)devicesInLoop[nLoop - 1][devIndex].Type;
+                                            int pType = (int)panelDevicesByLoop[nLoop - 1][devIndex].Type;
                                             if (Enum.IsDefined(typeof(WCF.DeviceType), pType))
                                                 type = (WCF.DeviceType)pType;
                                             else

@@ -85,10 +85,10 @@ namespace IxdeRia
 
         static void StartApplication(string[] args)
         {
-            string cProjectPath = "";
+            string sToolId = "";
             try
             {
-                cProjectPath = File.ReadAllText("MonToolId.dat");
+                sToolId = File.ReadAllText("MonToolId.dat");
             }
             catch
             {
@@ -97,7 +97,7 @@ namespace IxdeRia
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
-            if (string.Compare(cProjectPath, "BJM9SP9NEG") == 0)
+            if (string.Compare(sToolId, "BJM9SP9NEG") == 0)
                 Application.Run(new FormTray(1));
             else
                 Application.Run(new FormTray(0));

@@ -63,12 +63,12 @@ namespace IxdeRia
             Image imgStatus = null;
             for (int i = 0; i < listDevices.Length; i++)
             {
-                UCPanelDevicesViewer.ItemData dev = new UCPanelDevicesViewer.ItemData();
-                dev.Index = i;
-                dev.BackColor = Color.White;
-                dev.TopLabel = listDevices[i].Device.Address.ToString();
-                dev.ToolTip = listDevices[i].Device.Description;
-                dev.Image = Helper.GetImageForDevice(listDevices[i].Device, _nOEMId);
+                UCPanelDevicesViewer.ItemData item = new UCPanelDevicesViewer.ItemData();
+                item.Index = i;
+                item.BackColor = Color.White;
+                item.TopLabel = listDevices[i].Device.Address.ToString();
+                item.ToolTip = listDevices[i].Device.Description;
+                item.Image = Helper.GetImageForDevice(listDevices[i].Device, _nOEMId);
                 if (listDevices[i].Device.Status != DeviceStatus.Normal)
                 {
                     if (listDevices[i].Device.Status == DeviceStatus.Fire)
@@ -84,10 +84,10 @@ namespace IxdeRia
                         _nWarning++;                        
                     }
                     imgStatus = Helper.GetStatusImageForDevice(listDevices[i].Device.Status);
-                    dev.AlternateImage = Helper.MergeImages(dev.Image, imgStatus);
+                    item.AlternateImage = Helper.MergeImages(item.Image, imgStatus);
                 }
-                dev.Tag = listDevices[i];
-                dev.Cursor = Cursors.Hand;
+                item.Tag = listDevices[i];
+                item.Cursor = Cursors.Hand;
                 if (_fmTray.User.Id > 0 && _fmTray.LicStatus >= CALMLicenceStatus.NotLicensedLibsMissing)
                 {
                     _devViewer.CursorSelected = Cursors.Hand;
@@ -96,7 +96,7 @@ namespace IxdeRia
                 {
                     _devViewer.CursorSelected = Cursors.Default;
                 }
-                _devViewer.SetItem(dev);
+                _devViewer.SetItem(item);
             }
             UpdateIconsStatus();
             ResumeLayout();

@@ -106,10 +106,10 @@ namespace IxdeRia
 			this.Name = "UCMapViewer";
 			this.Dock = DockStyle.Fill;
 
-			this.DragEnter += new DragEventHandler(OnDragEnter);
-			this.DragLeave += new EventHandler(OnDragLeave);
-			this.DragOver += new DragEventHandler(OnDragOver);
-			this.DragDrop += new DragEventHandler(OnDragDrop);
+			this.DragEnter += new DragEventHandler(UCMapViewer_DragEnter);
+			this.DragLeave += new EventHandler(UCMapViewer_DragLeave);
+			this.DragOver += new DragEventHandler(UCMapViewer_DragOver);
+			this.DragDrop += new DragEventHandler(UCMapViewer_DragDrop);
 
 			_timer.Enabled = false;
 			_timer.Tick += new EventHandler(_timer_Tick);
@@ -775,7 +775,7 @@ namespace IxdeRia
 		}
 
 		//This handles the drag leave event.
-		private void OnDragLeave(object sender, EventArgs e)
+		private void UCMapViewer_DragLeave(object sender, EventArgs e)
 		{
 			//if there map item is null, there is no map item being dragged in
 			if (this._mapItemDragDrop == null)
@@ -788,7 +788,7 @@ namespace IxdeRia
 		}
         
 		//This handles the drag enter event.
-		private void OnDragEnter(object sender, DragEventArgs e)
+		private void UCMapViewer_DragEnter(object sender, DragEventArgs e)
 		{
 			//if the item is not a map item object
 			if (!e.Data.GetDataPresent(typeof(UCMapItem)))
@@ -805,7 +805,7 @@ namespace IxdeRia
 		}
 
 		//This handles the drag over event.
-		private void OnDragOver(object sender, DragEventArgs e)
+		private void UCMapViewer_DragOver(object sender, DragEventArgs e)
 		{
 			//if no map item is saved ( this should not happen) or no image is set, return
 			if (_mapItemDragDrop == null || _img == null)
@@ -855,7 +855,7 @@ namespace IxdeRia
 		}
 
 		//This handles the drag drop event.
-		private void OnDragDrop(object sender, DragEventArgs e)
+		private void UCMapViewer_DragDrop(object sender, DragEventArgs e)
 		{
 			//if map item is null, do not continue
 			if (this._mapItemDragDrop == null)

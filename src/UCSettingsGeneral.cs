@@ -350,18 +350,18 @@ namespace IxdeRia
 
         private void btSMS_Click(object sender, EventArgs e)
         {
-            string sType = "";
+            string sValue = "";
 
-            _fmTray.WcfProxy.GetVariable("SMSClickatellAPIKey", out sType);
+            _fmTray.WcfProxy.GetVariable("SMSClickatellAPIKey", out sValue);
             FormSMS fmSMS = new FormSMS(_fmTray);
-            if (sType.Length > 0)
-            { fmSMS.tbAPIKey.Text = Belvofen.QUANOMEX.Utils.Crypto.DecryptingString(sType); }
+            if (sValue.Length > 0)
+            { fmSMS.tbAPIKey.Text = Belvofen.QUANOMEX.Utils.Crypto.DecryptingString(sValue); }
 
             if (fmSMS.ShowDialog() != DialogResult.OK)
             { return; }
 
-            sType = Belvofen.QUANOMEX.Utils.Crypto.EncryptingString(fmSMS.tbAPIKey.Text);
-            _fmTray.WcfProxy.SetVariable("SMSClickatellAPIKey", sType);
+            sValue = Belvofen.QUANOMEX.Utils.Crypto.EncryptingString(fmSMS.tbAPIKey.Text);
+            _fmTray.WcfProxy.SetVariable("SMSClickatellAPIKey", sValue);
         }
 
         private void btFactoryReset_Click(object sender, EventArgs e)

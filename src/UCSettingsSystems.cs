@@ -55,7 +55,7 @@ namespace IxdeRia
             cbViewBy.SelectedIndex = 0;
         }
 
-        private void UCSettingsPanels_Load(object sender, EventArgs e)
+        private void UCSettingsSystems_Load(object sender, EventArgs e)
         {
             DataGridViewImageColumn img = new DataGridViewImageColumn();
             img.Name = "img";
@@ -177,11 +177,11 @@ namespace IxdeRia
             UpdateSystems(-1);
         }
 
-        private void UpdateSystems(long nSelectPanelId)
+        private void UpdateSystems(long nSelectSystemId)
         {
             cbSystem.Items.Clear();
             WCF.QUANOMEXSystem[] list = null;
-            WCF.CommunicationResult err = _fmTray.WcfProxy.QuerySystem(out list, "");
+            _fmTray.WcfProxy.QuerySystem(out list, "");
             if (list.Length == 0)
             {
                 _currentSystem = new WCF.QUANOMEXSystem();
@@ -193,17 +193,17 @@ namespace IxdeRia
             splitContainer.Visible = true;
 
             ComboboxItem itemToSel = null;
-            foreach (var panel in list)
+            foreach (var system in list)
             {
                 ComboboxItem it = new ComboboxItem();
-                it.Tag = panel;
-                it.Text = panel.SystemNumber.ToString() + " - " + panel.Description;
-                if( panel.IPAddress.Length > 0)
+                it.Tag = system;
+                it.Text = system.SystemNumber.ToString() + " - " + system.Description;
+                if( system.IPAddress.Length > 0)
                 {
-                    it.Text += " - " + panel.IPAddress + ":" + panel.Port.ToString();
+                    it.Text += " - " + system.IPAddress + ":" + system.Port.ToString();
                 }
                 cbSystem.Items.Add(it);
-                if (nSelectPanelId == panel.Id)
+                if (nSelectSystemId == system.Id)
                 {
                     itemToSel = it;
                 }
@@ -479,13 +479,13 @@ namespace IxdeRia
             WCF.Zone[] zones = null;
             _fmTray.WcfProxy.QueryZone(out zones, "RefSystem=" + _currentSystem.Id.ToString());
 
-            WCF.Panel[] systems = null;
-            _fmTray.WcfProxy.QueryPanel(out systems, "RefSystem=" + _currentSystem.Id.ToString());
+            WCF.Panel[] panels = null;
+            _fmTray.WcfProxy.QueryPanel(out panels, "RefSystem=" + _currentSystem.Id.ToString());
 
-            foreach (WCF.Panel system in systems)
+            foreach (WCF.Panel panel in panels)
             {
                 WCF.Device[] list = null;
-                _fmTray.WcfProxy.QueryDevice(out list, "RefPanel=" + system.Id.ToString());
+                _fmTray.WcfProxy.QueryDevice(out list, "RefPanel=" + panel.Id.ToString());
                 if (list != null)
                 {
                     foreach (WCF.Device dev in list)
@@ -494,7 +494,7 @@ namespace IxdeRia
                         {
                             if (dgvPanels.Rows.Count > 0 &&
                                 dgvPanels.CurrentCell.RowIndex >= 0 &&
-                                ((WCF.Panel)dgvPanels.Rows[dgvPanels.CurrentCell.RowIndex].Tag).Id != system.Id)
+                                ((WCF.Panel)dgvPanels.Rows[dgvPanels.CurrentCell.RowIndex].Tag).Id != panel.Id)
                             {
                                 continue;
                             }
@@ -521,12 +521,12 @@ namespace IxdeRia
                         row.Cells.Add(cellImg);
 
                         cellText = new DataGridViewTextBoxCell();
-                        if (system.PanelNumber > 0)
-                            cellText.Value = system.PanelNumber;
+                        if (panel.PanelNumber > 0)
+                            cellText.Value = panel.PanelNumber;
                         row.Cells.Add(cellText);
 
                         cellText = new DataGridViewTextBoxCell();
-                        cellText.Value = Helper.GetLoopNumber(system.PanelNumber, dev.Loop, _currentSystem.LoopsPerPanel, _currentSystem.LoopPresentation).ToString();
+                        cellText.Value = Helper.GetLoopNumber(panel.PanelNumber, dev.Loop, _currentSystem.LoopsPerPanel, _currentSystem.LoopPresentation).ToString();
                         row.Cells.Add(cellText);
 
                         cellText = new DataGridViewTextBoxCell();
@@ -2205,7 +2205,7 @@ namespace IxdeRia
             this.Controls.Add(this.tableLayoutPanel);
             this.Name = "UCSettingsSystems";
             this.Size = new System.Drawing.Size(1161, 746);
-            this.Load += new System.EventHandler(this.UCSettingsPanels_Load);
+            this.Load += new System.EventHandler(this.UCSettingsSystems_Load);
             this.panelPanels.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.dgvPanels)).EndInit();
             this.panelPanelsButtons.ResumeLayout(false);

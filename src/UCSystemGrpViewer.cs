@@ -82,12 +82,12 @@ namespace IxdeRia
             Image imgStatus = null;
             for (int i = 0; i < listPanel.Length; i++)
             {
-                UCPanelDevicesViewer.ItemData ii = new UCPanelDevicesViewer.ItemData();
-                ii.Index = i;
-                ii.BackColor = Color.White;
-                ii.BottonLabel = Properties.Resources.StrGen_Panel + " " + listPanel[i].PanelNumber.ToString();
-                ii.ToolTip = listPanel[i].Description;
-                ii.Image = Helper.GetImageForPanel(listPanel[i]);
+                UCPanelDevicesViewer.ItemData item = new UCPanelDevicesViewer.ItemData();
+                item.Index = i;
+                item.BackColor = Color.White;
+                item.BottonLabel = Properties.Resources.StrGen_Panel + " " + listPanel[i].PanelNumber.ToString();
+                item.ToolTip = listPanel[i].Description;
+                item.Image = Helper.GetImageForPanel(listPanel[i]);
                 if (listPanel[i].Status != PanelStatus.Normal)
                 {
                     if (listPanel[i].Status == PanelStatus.Fire)
@@ -95,11 +95,11 @@ namespace IxdeRia
                     else
                         _nWarning++;
                     imgStatus = Helper.GetStatusImageForPanel(listPanel[i].Status);
-                    ii.AlternateImage = Helper.MergeImages(ii.Image, imgStatus);
+                    item.AlternateImage = Helper.MergeImages(item.Image, imgStatus);
                 }
-                ii.Tag = listPanel[i];
+                item.Tag = listPanel[i];
 
-                _devViewer.SetItem(ii);
+                _devViewer.SetItem(item);
             }
 
             // Update status icons
@@ -122,12 +122,12 @@ namespace IxdeRia
             Image imgStatus = null;
             for (int i = 0; i < listZone.Length; i++)
             {
-                UCPanelDevicesViewer.ItemData ii = new UCPanelDevicesViewer.ItemData();
-                ii.Index = i;
-                ii.BackColor = Color.White;
-                ii.BottonLabel = Properties.Resources.StrGen_Zone + " " + listZone[i].ZoneNumber.ToString();
-                ii.ToolTip = listZone[i].Description;
-                ii.Image = Properties.Resources.Icon_Zone;
+                UCPanelDevicesViewer.ItemData item = new UCPanelDevicesViewer.ItemData();
+                item.Index = i;
+                item.BackColor = Color.White;
+                item.BottonLabel = Properties.Resources.StrGen_Zone + " " + listZone[i].ZoneNumber.ToString();
+                item.ToolTip = listZone[i].Description;
+                item.Image = Properties.Resources.Icon_Zone;
                 if (listZone[i].Status != ZoneStatus.Normal)
                 {
                     if (listZone[i].Status == ZoneStatus.Fire)
@@ -137,11 +137,11 @@ namespace IxdeRia
                     else
                         _nWarning++;
                     imgStatus = Helper.GetStatusImageForZone(listZone[i].Status);
-                    ii.AlternateImage = Helper.MergeImages(ii.Image, imgStatus);
+                    item.AlternateImage = Helper.MergeImages(item.Image, imgStatus);
                 }
-                ii.Tag = listZone[i];
+                item.Tag = listZone[i];
 
-                _devViewer.SetItem(ii);
+                _devViewer.SetItem(item);
             }
 
             // Update status icons

@@ -156,20 +156,20 @@ namespace IxdeRia
                 var devForPanel = _listDevice.Cast<DeviceExt>().Where(dev => dev.Device.RefPanel == _activePanel.Id);
                 if (devForPanel != null)
                 {
-                    DeviceExt[] dools = devForPanel.ToArray();
-                    if (dools.Length > 0)
+                    DeviceExt[] devices = devForPanel.ToArray();
+                    if (devices.Length > 0)
                     {
                         int lastLoop = _activePanel.PanType.PanelGetLoopLastNumber();
                         QUANOMEXSystem sysFK = _listSysConnections.FirstOrDefault(s => s.Id == _activePanel.RefSystem);
                         for (int nLoop = lastLoop; nLoop > 0; nLoop--)
                         {
-                            DeviceExt[] l = dools.Cast<DeviceExt>().Where(dev => dev.Device.Loop == nLoop).ToArray();
+                            DeviceExt[] l = devices.Cast<DeviceExt>().Where(dev => dev.Device.Loop == nLoop).ToArray();
                             if (l.Length > 0)
                             {
-                                int nnn = nLoop;
+                                int nLoopNumber = nLoop;
                                 if (sysFK.LoopPresentation == 1)
-                                    nnn = Helper.GetLoopNumber(_activePanel.PanelNumber, nLoop, sysFK.LoopsPerPanel, sysFK.LoopPresentation);
-                                devGroupedPerLoop.Add(new Tuple<string, DeviceExt[]>(Properties.Resources.StrGen_Loop + " " + nnn.ToString(), l));
+                                    nLoopNumber = Helper.GetLoopNumber(_activePanel.PanelNumber, nLoop, sysFK.LoopsPerPanel, sysFK.LoopPresentation);
+                                devGroupedPerLoop.Add(new Tuple<string, DeviceExt[]>(Properties.Resources.StrGen_Loop + " " + nLoopNumber.ToString(), l));
                             }
                         }
                     }
@@ -194,10 +194,10 @@ namespace IxdeRia
 
                             if (l.Length > 0)
                             {
-                                int nnn = nLoop;
+                                int nLoopNumber = nLoop;
                                 if (sysFK.LoopPresentation == 1)
-                                    nnn = Helper.GetLoopNumber(panel.PanelNumber, nLoop, sysFK.LoopsPerPanel, sysFK.LoopPresentation);
-                                devGroupedPerLoop.Add(new Tuple<string, DeviceExt[]>(panel.Description + " - " + Properties.Resources.StrGen_Loop + " " + nnn.ToString(), l));
+                                    nLoopNumber = Helper.GetLoopNumber(panel.PanelNumber, nLoop, sysFK.LoopsPerPanel, sysFK.LoopPresentation);
+                                devGroupedPerLoop.Add(new Tuple<string, DeviceExt[]>(panel.Description + " - " + Properties.Resources.StrGen_Loop + " " + nLoopNumber.ToString(), l));
                             }
                         }
                     }

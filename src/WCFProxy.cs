@@ -188,9 +188,9 @@ namespace IxdeRia
 			Trace.TraceError(sContext + ": " + ex);
 		}
 
-		internal CommunicationResult GetUserFromId(out User User, long nId)
+		internal CommunicationResult GetUserFromId(out User user, long nId)
 		{
-			User = new User();
+			user = new User();
 			try
 			{
 				User[] list = null;
@@ -198,7 +198,7 @@ namespace IxdeRia
 				if (ret != CommunicationResult.Ok)
 					return ret;
 				if (list != null && list.GetLength(0) > 0)
-					User = list[0];
+					user = list[0];
 				return ret;
 			}
 			catch (Exception ex)
@@ -283,9 +283,9 @@ namespace IxdeRia
 			return CommunicationResult.Error;
 		}
 
-		internal CommunicationResult GetMapIconFromId(out MapIcon mapLocal, long nId)
+		internal CommunicationResult GetMapIconFromId(out MapIcon mapIcon, long nId)
 		{
-			mapLocal = new MapIcon();
+			mapIcon = new MapIcon();
 			try
 			{
 				MapIcon[] list = null;
@@ -293,7 +293,7 @@ namespace IxdeRia
 				if (ret != CommunicationResult.Ok)
 					return ret;
 				if (list != null && list.GetLength(0) > 0)
-					mapLocal = list[0];
+					mapIcon = list[0];
 				return ret;
 			}
 			catch (Exception ex)
@@ -433,9 +433,9 @@ namespace IxdeRia
 			return CommunicationResult.Error;
 		}
 
-		internal CommunicationResult GetSystemFromId(out QUANOMEXSystem panel, long nId)
+		internal CommunicationResult GetSystemFromId(out QUANOMEXSystem system, long nId)
 		{
-			panel = new QUANOMEXSystem();
+			system = new QUANOMEXSystem();
 			try
 			{
 				QUANOMEXSystem[] list = null;
@@ -443,7 +443,7 @@ namespace IxdeRia
 				if (ret != CommunicationResult.Ok)
 					return ret;
 				if (list != null && list.GetLength(0) > 0)
-					panel = list[0];
+					system = list[0];
 				return ret;
 			}
 			catch (Exception ex)
@@ -1290,12 +1290,12 @@ namespace IxdeRia
 			}
 		}
 
-		internal CommunicationResult ZoneEnable(Zone dev, bool bEnable, out bool bOK)
+		internal CommunicationResult ZoneEnable(Zone zone, bool bEnable, out bool bOK)
 		{
 			bOK = false;
 			try
 			{
-				return _wcf.WZoneEnable(out bOK, dev, bEnable, _formTray.User);
+				return _wcf.WZoneEnable(out bOK, zone, bEnable, _formTray.User);
 			}
 			catch (Exception ex)
 			{
@@ -1466,10 +1466,10 @@ namespace IxdeRia
 			if (OnCBResetPanel != null)
 				OnCBResetPanel(panel);
 		}
-		public void WCBDeviceInfo(DeviceExt device, bool bParam) 
+		public void WCBDeviceInfo(DeviceExt device, bool bFinished) 
 		{
 			if (OnCBDeviceInfo != null)
-				OnCBDeviceInfo(device, bParam);
+				OnCBDeviceInfo(device, bFinished);
 		}
 	}
 }

@@ -53,9 +53,9 @@ namespace Belvofen.QUANOMEX.Utils
             cryptoStream.Write(cipherText, 0, cipherText.Length);
             cryptoStream.Flush();
             cryptoStream.Close();
-            byte[] cipherBytes = memoryStream.ToArray();
+            byte[] plainBytes = memoryStream.ToArray();
 
-            return Encoding.UTF8.GetString(cipherBytes);
+            return Encoding.UTF8.GetString(plainBytes);
         }
     }
 }

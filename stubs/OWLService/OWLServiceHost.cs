@@ -13,7 +13,7 @@ using System.IO;
 using System.ServiceModel;
 using IxdeRia.WCF;
 
-namespace OWLStandIn
+namespace OWLService
 {
     public sealed class OWLServiceHost : IDisposable
     {

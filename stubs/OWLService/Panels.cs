@@ -17,7 +17,7 @@ using System.ServiceModel;
 using System.Threading;
 using IxdeRia.WCF;
 
-namespace OWLStandIn
+namespace OWLService
 {
     public sealed partial class SrvWCF
     {
@@ -32,7 +32,7 @@ namespace OWLStandIn
         // a device fitted on a panel's loop (the console's fit line), found by the panel scan
         sealed class Fitted
         {
-            internal long Panel;
+            internal long PanelId;
             internal int Loop, Address;
             internal DeviceType Type;
             internal string Description;
@@ -359,8 +359,8 @@ namespace OWLStandIn
         {
             lock (_lock)
             {
-                _fitted.RemoveAll(f => f.Panel == panelId && f.Loop == loop && f.Address == address);
-                _fitted.Add(new Fitted { Panel = panelId, Loop = loop, Address = address, Type = type, Description = description });
+                _fitted.RemoveAll(f => f.PanelId == panelId && f.Loop == loop && f.Address == address);
+                _fitted.Add(new Fitted { PanelId = panelId, Loop = loop, Address = address, Type = type, Description = description });
             }
         }
 
@@ -570,13 +570,13 @@ namespace OWLStandIn
             return res;
         }
 
-        public CommunicationResult WZoneEnable(out bool bOK, Zone dev, bool bEnable, User user)
+        public CommunicationResult WZoneEnable(out bool bOK, Zone zone, bool bEnable, User user)
         {
             bool ok = false;
             var res = Do("ZoneEnable", () =>
             {
-                ZoneEnable(dev.Id, bEnable, out _);
-                ok = _store.Get<Zone>(Store.Zones, dev.Id) != null;
+                ZoneEnable(zone.Id, bEnable, out _);
+                ok = _store.Get<Zone>(Store.Zones, zone.Id) != null;
             });
             bOK = ok;
             return res;
@@ -660,7 +660,7 @@ namespace OWLStandIn
                 if (!byAddress.ContainsKey(d.Address))
                     byAddress[d.Address] = d;
             }
-            foreach (var f in _fitted.Where(f => f.Panel == panelId && f.Loop == loop))
+            foreach (var f in _fitted.Where(f => f.PanelId == panelId && f.Loop == loop))
             {
                 if (!byAddress.TryGetValue(f.Address, out var d))
                     d = new Device { RefPanel = panelId, Loop = loop, Address = f.Address, Description = f.Description ?? "", CameraURL = "", Status = DeviceStatus.Normal };

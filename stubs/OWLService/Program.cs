@@ -11,7 +11,7 @@ using System;
 using System.Globalization;
 using System.Threading;
 
-namespace OWLStandIn
+namespace OWLService
 {
     static class Program
     {

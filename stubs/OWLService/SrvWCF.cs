@@ -23,7 +23,7 @@ using System.Text;
 using Mono.Data.Sqlite;
 using IxdeRia.WCF;
 
-namespace OWLStandIn
+namespace OWLService
 {
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple,
         AddressFilterMode = AddressFilterMode.Any, IncludeExceptionDetailInFaults = true)]

@@ -19,7 +19,7 @@ using System.Text;
 using Mono.Data.Sqlite;
 using IxdeRia.WCF;
 
-namespace OWLStandIn
+namespace OWLService
 {
     internal sealed class Store : IDisposable
     {

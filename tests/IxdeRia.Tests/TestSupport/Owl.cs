@@ -12,7 +12,7 @@ namespace IxdeRia.Tests
     // program's settings pointed at it, and the program's start (FormTray) connected to it. Use inside Ui.Run.
     sealed class Owl : IDisposable
     {
-        public readonly OWL::OWLStandIn.OWLServiceHost Host = new OWL::OWLStandIn.OWLServiceHost();
+        public readonly OWL::OWLService.OWLServiceHost Host = new OWL::OWLService.OWLServiceHost();
         private readonly string _sDataFolder = Path.Combine(Path.GetTempPath(), "owl-test-" + Guid.NewGuid().ToString("N"));
         private FormTray _tray;
 
