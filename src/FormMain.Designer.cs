@@ -20,7 +20,7 @@ namespace IxdeRia
             this.panelTop = new System.Windows.Forms.Panel();
             this.flowLayoutPanel = new System.Windows.Forms.FlowLayoutPanel();
             this.iconButtonMapView = new FontAwesome.Sharp.IconButton();
-            this.iconButtonSystemlView = new FontAwesome.Sharp.IconButton();
+            this.iconButtonSystemView = new FontAwesome.Sharp.IconButton();
             this.iconButtonLog = new FontAwesome.Sharp.IconButton();
             this.iconButtonSettings = new FontAwesome.Sharp.IconButton();
             this.iconButtonAlarm = new FontAwesome.Sharp.IconButton();
@@ -68,7 +68,7 @@ namespace IxdeRia
             this.flowLayoutPanel.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
             this.flowLayoutPanel.Controls.Add(this.iconButtonMapView);
-            this.flowLayoutPanel.Controls.Add(this.iconButtonSystemlView);
+            this.flowLayoutPanel.Controls.Add(this.iconButtonSystemView);
             this.flowLayoutPanel.Controls.Add(this.iconButtonLog);
             this.flowLayoutPanel.Controls.Add(this.iconButtonSettings);
             this.flowLayoutPanel.Controls.Add(this.iconButtonAlarm);
@@ -96,21 +96,21 @@ namespace IxdeRia
             this.iconButtonMapView.UseVisualStyleBackColor = true;
             this.iconButtonMapView.Click += new System.EventHandler(this.iconButtonMapView_Click);
             // 
-            // iconButtonSystemlView
+            // iconButtonSystemView
             // 
-            this.iconButtonSystemlView.FlatAppearance.BorderSize = 0;
-            this.iconButtonSystemlView.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.iconButtonSystemlView.IconChar = FontAwesome.Sharp.IconChar.Sitemap;
-            this.iconButtonSystemlView.IconColor = System.Drawing.Color.FromArgb(((int)(((byte)(119)))), ((int)(((byte)(119)))), ((int)(((byte)(119)))));
-            this.iconButtonSystemlView.IconFont = FontAwesome.Sharp.IconFont.Auto;
-            this.iconButtonSystemlView.IconSize = 36;
-            this.iconButtonSystemlView.Location = new System.Drawing.Point(68, 0);
-            this.iconButtonSystemlView.Margin = new System.Windows.Forms.Padding(0);
-            this.iconButtonSystemlView.Name = "iconButtonSystemlView";
-            this.iconButtonSystemlView.Size = new System.Drawing.Size(68, 68);
-            this.iconButtonSystemlView.TabIndex = 1;
-            this.iconButtonSystemlView.UseVisualStyleBackColor = true;
-            this.iconButtonSystemlView.Click += new System.EventHandler(this.iconButtonSystemlView_Click);
+            this.iconButtonSystemView.FlatAppearance.BorderSize = 0;
+            this.iconButtonSystemView.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.iconButtonSystemView.IconChar = FontAwesome.Sharp.IconChar.Sitemap;
+            this.iconButtonSystemView.IconColor = System.Drawing.Color.FromArgb(((int)(((byte)(119)))), ((int)(((byte)(119)))), ((int)(((byte)(119)))));
+            this.iconButtonSystemView.IconFont = FontAwesome.Sharp.IconFont.Auto;
+            this.iconButtonSystemView.IconSize = 36;
+            this.iconButtonSystemView.Location = new System.Drawing.Point(68, 0);
+            this.iconButtonSystemView.Margin = new System.Windows.Forms.Padding(0);
+            this.iconButtonSystemView.Name = "iconButtonSystemView";
+            this.iconButtonSystemView.Size = new System.Drawing.Size(68, 68);
+            this.iconButtonSystemView.TabIndex = 1;
+            this.iconButtonSystemView.UseVisualStyleBackColor = true;
+            this.iconButtonSystemView.Click += new System.EventHandler(this.iconButtonSystemView_Click);
             // 
             // iconButtonLog
             // 
@@ -409,7 +409,7 @@ namespace IxdeRia
         private System.Windows.Forms.Panel panelTopHorizontalBar;
         private FontAwesome.Sharp.IconButton iconButtonSettings;
         private FontAwesome.Sharp.IconButton iconButtonLog;
-        private FontAwesome.Sharp.IconButton iconButtonSystemlView;
+        private FontAwesome.Sharp.IconButton iconButtonSystemView;
         private FontAwesome.Sharp.IconButton iconButtonMessages;
         private System.Windows.Forms.Label labelTitle;
         private System.Windows.Forms.Panel panelMain;

@@ -54,7 +54,7 @@ namespace IxdeRia
 
             // tooltips for buttons
             toolTip.SetToolTip(iconButtonMapView, Properties.Resources.StrFormMain_TT_MapView);
-            toolTip.SetToolTip(iconButtonSystemlView, Properties.Resources.StrFormMain_TT_SystemView);
+            toolTip.SetToolTip(iconButtonSystemView, Properties.Resources.StrFormMain_TT_SystemView);
             toolTip.SetToolTip(iconButtonLog, Properties.Resources.StrFormMain_TT_EventLog);
             toolTip.SetToolTip(iconButtonAlarm, Properties.Resources.StrFormMain_TT_ActiveAlarms);
             toolTip.SetToolTip(iconButtonWarning, Properties.Resources.StrFormMain_TT_ActiveFaults);
@@ -253,10 +253,10 @@ namespace IxdeRia
             OpenChildForm(new FormMapView(_fmTray), iconButtonMapView);
         }
 
-        private void iconButtonSystemlView_Click(object sender, EventArgs e)
+        private void iconButtonSystemView_Click(object sender, EventArgs e)
         {
             labelTitle.Text = Properties.Resources.StrFormMain_TT_SystemView;
-            OpenChildForm(new FormSystemView(_fmTray), iconButtonSystemlView);
+            OpenChildForm(new FormSystemView(_fmTray), iconButtonSystemView);
         }
 
         private void iconButtonSettings_Click(object sender, EventArgs e)
@@ -365,7 +365,7 @@ namespace IxdeRia
             {
                 if (evt.Type == EventType.Alarm)
                 {
-                    // the fist alarm or a new alarm directly switch to the view
+                    // the first alarm or a new alarm directly switch to the view
                     if ((DateTime.Now - _dtLastCBAlarm).TotalSeconds > 15)
                         CBNewEvent_ShowEventSource(evt);
                     else
@@ -380,7 +380,7 @@ namespace IxdeRia
             {
                 if (evt.Type == EventType.Alarm || evt.Type == EventType.Warning)
                 {
-                    // the fist warn or a new warn directly switch to the view
+                    // the first warn or a new warn directly switch to the view
                     if ((DateTime.Now - _dtLastCBWarning).TotalSeconds > 15)
                         CBNewEvent_ShowEventSource(evt);
                     else

@@ -51,7 +51,7 @@ namespace IxdeRia
             panelSystem = new Panel();
             cbSystem = new ComboBox();
             labelSystem = new Label();
-            pamelType = new Panel();
+            panelType = new Panel();
             cbShowAll = new CheckBox();
             panelSizeOfMarker = new Panel();
             cbImportDescription = new CheckBox();
@@ -67,7 +67,7 @@ namespace IxdeRia
             panelZone.SuspendLayout();
             panelPanel.SuspendLayout();
             panelSystem.SuspendLayout();
-            pamelType.SuspendLayout();
+            panelType.SuspendLayout();
             panelSizeOfMarker.SuspendLayout();
             SuspendLayout();
             // 
@@ -349,7 +349,7 @@ namespace IxdeRia
             splitContainer.Panel1.Controls.Add(panelZone);
             splitContainer.Panel1.Controls.Add(panelPanel);
             splitContainer.Panel1.Controls.Add(panelSystem);
-            splitContainer.Panel1.Controls.Add(pamelType);
+            splitContainer.Panel1.Controls.Add(panelType);
             splitContainer.Panel1.Controls.Add(panelSizeOfMarker);
             splitContainer.Panel1MinSize = 220;
             // 
@@ -413,16 +413,16 @@ namespace IxdeRia
             labelSystem.Text = "System:";
             labelSystem.TextAlign = ContentAlignment.MiddleLeft;
             // 
-            // pamelType
+            // panelType
             // 
-            pamelType.Controls.Add(cbShowAll);
-            pamelType.Controls.Add(cbType);
-            pamelType.Controls.Add(label1);
-            pamelType.Dock = DockStyle.Top;
-            pamelType.Location = new Point(0, 0);
-            pamelType.Name = "pamelType";
-            pamelType.Size = new Size(229, 82);
-            pamelType.TabIndex = 10;
+            panelType.Controls.Add(cbShowAll);
+            panelType.Controls.Add(cbType);
+            panelType.Controls.Add(label1);
+            panelType.Dock = DockStyle.Top;
+            panelType.Location = new Point(0, 0);
+            panelType.Name = "panelType";
+            panelType.Size = new Size(229, 82);
+            panelType.TabIndex = 10;
             // 
             // cbShowAll
             // 
@@ -488,8 +488,8 @@ namespace IxdeRia
             panelZone.ResumeLayout(false);
             panelPanel.ResumeLayout(false);
             panelSystem.ResumeLayout(false);
-            pamelType.ResumeLayout(false);
-            pamelType.PerformLayout();
+            panelType.ResumeLayout(false);
+            panelType.PerformLayout();
             panelSizeOfMarker.ResumeLayout(false);
             ResumeLayout(false);
         }

@@ -16,7 +16,7 @@ namespace IxdeRia
         internal MapLocal _mapLocal;
         private FormTray _fmTray;
         private QUANOMEXSystem[] _listSystems;
-        private MapIcon[] _listMapIconnAssigned;
+        private MapIcon[] _listMapIconAssigned;
         private Image _imgOriginal;
         private bool _bPrevImageWasAutoScale;
         private IContainer components;
@@ -47,7 +47,7 @@ namespace IxdeRia
         private System.Windows.Forms.Panel panelMain;
         private SplitContainer splitContainer;
         private System.Windows.Forms.Panel panelSizeOfMarker;
-        private System.Windows.Forms.Panel pamelType;
+        private System.Windows.Forms.Panel panelType;
         private System.Windows.Forms.Panel panelZone;
         private System.Windows.Forms.Panel panelPanel;
         private System.Windows.Forms.Panel panelSystem;
@@ -75,7 +75,7 @@ namespace IxdeRia
             mapViewer.Dock = DockStyle.Fill;
             mapViewer.BackColor = Color.DimGray;
             mapViewer.Stretch = false;
-            mapViewer.AllowMouseWeelScaleMapItem = true;
+            mapViewer.AllowMouseWheelScaleMapItem = true;
             mapViewer.AllowMouseWheelScale = true;
             mapViewer.AllowDragMapItem = true;
             mapViewer.AllowDrop = true;
@@ -85,8 +85,8 @@ namespace IxdeRia
             mapViewer.MapItemDoubleClick += new UCMapViewer.MapItemDoubleClickHandler(MapViewer_MapItemDoubleClick);
             mapViewer.WheelImageScaleChanged += new UCMapViewer.WheelImageScaleChangedHandler(MapViewer_WheelImageScaleChanged);
             mapViewer.MapItemDropped += new UCMapViewer.MapItemDroppedHandler(MapViewer_MapItemDropped);
-            mapViewer.MaptItemScaleMin = 25;
-            mapViewer.MaptItemScaleMax = 100;
+            mapViewer.MapItemScaleMin = 25;
+            mapViewer.MapItemScaleMax = 100;
             mapViewer.ShowGrid = false;
 
             splitContainer.Panel2.Controls.Clear();
@@ -182,11 +182,11 @@ namespace IxdeRia
             ucmi.Location = new Point(mi.X, mi.Y);
             ucmi.Label = strLabel;
             if (mi.LabelOptions == 0)
-                ucmi.LabelPosition = UCMapViewer.UCMapItem.TextPostion.Hidden;
+                ucmi.LabelPosition = UCMapViewer.UCMapItem.TextPosition.Hidden;
             else if (mi.LabelOptions == 1)
-                ucmi.LabelPosition = UCMapViewer.UCMapItem.TextPostion.Bottom;
+                ucmi.LabelPosition = UCMapViewer.UCMapItem.TextPosition.Bottom;
             else if (mi.LabelOptions == 2)
-                ucmi.LabelPosition = UCMapViewer.UCMapItem.TextPostion.Top;
+                ucmi.LabelPosition = UCMapViewer.UCMapItem.TextPosition.Top;
             ucmi.Cursor = Cursors.Hand;
             ucmi.Tag = mi;
             mapViewer.AddItem(ucmi);
@@ -194,8 +194,8 @@ namespace IxdeRia
 
         private void FormMapEdit_Load(object sender, EventArgs e)
         {
-            _fmTray.WcfProxy.QueryMapIcon(out _listMapIconnAssigned, "");
-            foreach (var item in _listMapIconnAssigned)
+            _fmTray.WcfProxy.QueryMapIcon(out _listMapIconAssigned, "");
+            foreach (var item in _listMapIconAssigned)
             {
                 if (item.TypeRef == MapTypeRef.Map && item.RefMap == _mapLocal.Id) _listMapsInMap.Add(item.RefTo);
                 else if (item.TypeRef == MapTypeRef.Panel && item.RefMap == _mapLocal.Id) _listPanelsInMap.Add(item.RefTo);
@@ -288,7 +288,7 @@ namespace IxdeRia
                 {
                     if (!_listMapsInMap.Contains(map.Id))
                     {
-                        if (cbShowAll.Checked || !_listMapIconnAssigned.Any(s => s.RefTo == map.Id && s.TypeRef == MapTypeRef.Map && s.RefMap != _mapLocal.Id))
+                        if (cbShowAll.Checked || !_listMapIconAssigned.Any(s => s.RefTo == map.Id && s.TypeRef == MapTypeRef.Map && s.RefMap != _mapLocal.Id))
                         {
                             ListViewItem item = new ListViewItem(map.MapName, 0);
                             item.Tag = map;
@@ -305,7 +305,7 @@ namespace IxdeRia
                 {
                     if (!_listPanelsInMap.Contains(panel.Id))
                     {
-                        if (cbShowAll.Checked || !_listMapIconnAssigned.Any(s => s.RefTo == panel.Id && s.TypeRef == MapTypeRef.Panel && s.RefMap != _mapLocal.Id))
+                        if (cbShowAll.Checked || !_listMapIconAssigned.Any(s => s.RefTo == panel.Id && s.TypeRef == MapTypeRef.Panel && s.RefMap != _mapLocal.Id))
                         {
                             ListViewItem item = new ListViewItem(panel.Description, 1);
                             item.Tag = panel;
@@ -322,7 +322,7 @@ namespace IxdeRia
                 {
                     if (!_listZonesInMap.Contains(zone.Id))
                     {
-                        if (cbShowAll.Checked || !_listMapIconnAssigned.Any(s => s.RefTo == zone.Id && s.TypeRef == MapTypeRef.Zone && s.RefMap != _mapLocal.Id))
+                        if (cbShowAll.Checked || !_listMapIconAssigned.Any(s => s.RefTo == zone.Id && s.TypeRef == MapTypeRef.Zone && s.RefMap != _mapLocal.Id))
                         {
                             ListViewItem item = new ListViewItem(zone.Description, 2);
                             item.Tag = zone;
@@ -370,7 +370,7 @@ namespace IxdeRia
                 {
                     if (!_listZonesInMap.Contains(zone.Id))
                     {
-                        if (cbShowAll.Checked || !_listMapIconnAssigned.Any(s => s.RefTo == zone.Id && s.TypeRef == MapTypeRef.Zone && s.RefMap != _mapLocal.Id))
+                        if (cbShowAll.Checked || !_listMapIconAssigned.Any(s => s.RefTo == zone.Id && s.TypeRef == MapTypeRef.Zone && s.RefMap != _mapLocal.Id))
                         {
                             ListViewItem item = new ListViewItem(zone.Description, 2);
                             item.Tag = zone;
@@ -419,7 +419,7 @@ namespace IxdeRia
             {
                 if (!_listDevicesInMap.Contains(device.Id))
                 {
-                    if (cbShowAll.Checked || !_listMapIconnAssigned.Any(s => s.RefTo == device.Id && s.TypeRef == MapTypeRef.Device && s.RefMap != _mapLocal.Id))
+                    if (cbShowAll.Checked || !_listMapIconAssigned.Any(s => s.RefTo == device.Id && s.TypeRef == MapTypeRef.Device && s.RefMap != _mapLocal.Id))
                     {
                         ListViewItem item = new ListViewItem(GetDeviceAddressLabel(panel.PanelNumber, device) + " " + device.Description, 3 + (int)device.DevType);
                         item.Tag = device;
@@ -474,7 +474,7 @@ namespace IxdeRia
             }
             ucmi.ImageScale = mIcon.Scale / 2;
             ucmi.Location = new Point(mIcon.X, mIcon.Y);
-            ucmi.LabelPosition = UCMapViewer.UCMapItem.TextPostion.Bottom;
+            ucmi.LabelPosition = UCMapViewer.UCMapItem.TextPosition.Bottom;
             ucmi.Cursor = Cursors.Hand;
             ucmi.Tag = mIcon;
             lView.DoDragDrop(ucmi, DragDropEffects.Copy | DragDropEffects.Move);
@@ -663,7 +663,7 @@ namespace IxdeRia
             mi.Tag = mIcon;
             mi.ImageScale = (mIcon.Scale / 2);
             mi.Label = strLabel;
-            mi.LabelPosition = (UCMapViewer.UCMapItem.TextPostion)mIcon.LabelOptions;
+            mi.LabelPosition = (UCMapViewer.UCMapItem.TextPosition)mIcon.LabelOptions;
             mapViewer.Invalidate();
         }
 

@@ -25,7 +25,7 @@ namespace IxdeRia
             this.labelName.Text = Resources.StrFormMapIconName_Name + ":";
             this.labelSize.Text = Resources.StrFormMapIconName_Size + " (%):";
             this.labelLabelPos.Text = Resources.StrFormMapIconName_Label + ":";
-            // same order as UCMapViewer.UCMapItem.TextPostion (MapIcon.LabelOptions)
+            // same order as UCMapViewer.UCMapItem.TextPosition (MapIcon.LabelOptions)
             this.cbLabelPos.Items.Add(Resources.StrFormMapIconName_Hide);
             this.cbLabelPos.Items.Add(Resources.StrFormMapIconName_Bottom);
             this.cbLabelPos.Items.Add(Resources.StrFormMapIconName_Top);

@@ -101,7 +101,7 @@ namespace IxdeRia
             ucmi.AlternateImage = GetStatusImage(mi, ucmi.Image);
             ucmi.ImageScale = mi.Scale / 2;
             ucmi.Location = new Point(mi.X, mi.Y);
-            ucmi.LabelPosition = (UCMapViewer.UCMapItem.TextPostion)mi.LabelOptions;
+            ucmi.LabelPosition = (UCMapViewer.UCMapItem.TextPosition)mi.LabelOptions;
             ucmi.Cursor = (mi.TypeRef == MapTypeRef.Map) ? Cursors.Hand : Cursors.Default;
             ucmi.Tag = mi;
             mapViewer.AddItem(ucmi);

@@ -31,8 +31,8 @@ namespace IxdeRia
         private Button btOK;
         private GroupBox gpGeneral;
         private CheckBox cbAlarm;
-        private TextBox tbDescripton;
-        private Label labelDescripton;
+        private TextBox tbDescription;
+        private Label labelDescription;
         private CheckBox cbWarning;
         private ComboBox cbDevice;
         private Label labelDevice;
@@ -63,7 +63,7 @@ namespace IxdeRia
         }
         #endregion
 
-        #region Contructor
+        #region Constructor
 
         public FormNotification(FormTray formTray, IxdeRia.WCF.Notification not)
         {
@@ -75,7 +75,7 @@ namespace IxdeRia
             btOK.Text = Properties.Resources.StrGen_OK;
             btCancel.Text = Properties.Resources.StrGen_Cancel;
             Text = Properties.Resources.StrGen_Notification;
-            labelDescripton.Text = Properties.Resources.StrGen_Description;
+            labelDescription.Text = Properties.Resources.StrGen_Description;
             cbAlarm.Text = Properties.Resources.StrGen_Alarm;
             cbWarning.Text = Properties.Resources.StrGen_Fault;
             labelSystem.Text = Properties.Resources.StrGen_System + ":";
@@ -124,7 +124,7 @@ namespace IxdeRia
             cbSystem.SelectedIndex = index;
             #endregion
 
-            tbDescripton.Text = _notification.Description;
+            tbDescription.Text = _notification.Description;
             cbAlarm.Checked = _notification.Alarm;
             cbWarning.Checked = _notification.Warning;
             cbEnabled.Checked = !_notification.Disabled;
@@ -409,7 +409,7 @@ namespace IxdeRia
 
         private void btOK_Click(object sender, EventArgs e)
         {
-            _notification.Description = tbDescripton.Text;
+            _notification.Description = tbDescription.Text;
             _notification.Alarm = cbAlarm.Checked;
             _notification.Warning = cbWarning.Checked;
             _notification.Disabled = !cbEnabled.Checked;
@@ -535,8 +535,8 @@ namespace IxdeRia
             this.cbSystem = new System.Windows.Forms.ComboBox();
             this.labelSystem = new System.Windows.Forms.Label();
             this.cbWarning = new System.Windows.Forms.CheckBox();
-            this.tbDescripton = new System.Windows.Forms.TextBox();
-            this.labelDescripton = new System.Windows.Forms.Label();
+            this.tbDescription = new System.Windows.Forms.TextBox();
+            this.labelDescription = new System.Windows.Forms.Label();
             this.cbAlarm = new System.Windows.Forms.CheckBox();
             this.cbZone = new System.Windows.Forms.ComboBox();
             this.labelZone = new System.Windows.Forms.Label();
@@ -580,8 +580,8 @@ namespace IxdeRia
             this.gpGeneral.Controls.Add(this.cbSystem);
             this.gpGeneral.Controls.Add(this.labelSystem);
             this.gpGeneral.Controls.Add(this.cbWarning);
-            this.gpGeneral.Controls.Add(this.tbDescripton);
-            this.gpGeneral.Controls.Add(this.labelDescripton);
+            this.gpGeneral.Controls.Add(this.tbDescription);
+            this.gpGeneral.Controls.Add(this.labelDescription);
             this.gpGeneral.Controls.Add(this.cbAlarm);
             this.gpGeneral.Controls.Add(this.cbZone);
             this.gpGeneral.Controls.Add(this.labelZone);
@@ -736,21 +736,21 @@ namespace IxdeRia
             this.cbWarning.UseVisualStyleBackColor = true;
             this.cbWarning.CheckedChanged += new System.EventHandler(this.cbWarning_CheckedChanged);
             // 
-            // tbDescripton
+            // tbDescription
             // 
-            this.tbDescripton.Location = new System.Drawing.Point(143, 19);
-            this.tbDescripton.Name = "tbDescripton";
-            this.tbDescripton.Size = new System.Drawing.Size(242, 20);
-            this.tbDescripton.TabIndex = 1;
+            this.tbDescription.Location = new System.Drawing.Point(143, 19);
+            this.tbDescription.Name = "tbDescription";
+            this.tbDescription.Size = new System.Drawing.Size(242, 20);
+            this.tbDescription.TabIndex = 1;
             // 
-            // labelDescripton
+            // labelDescription
             // 
-            this.labelDescripton.Location = new System.Drawing.Point(19, 17);
-            this.labelDescripton.Name = "labelDescripton";
-            this.labelDescripton.Size = new System.Drawing.Size(118, 23);
-            this.labelDescripton.TabIndex = 0;
-            this.labelDescripton.Text = "Descripton:";
-            this.labelDescripton.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.labelDescription.Location = new System.Drawing.Point(19, 17);
+            this.labelDescription.Name = "labelDescription";
+            this.labelDescription.Size = new System.Drawing.Size(118, 23);
+            this.labelDescription.TabIndex = 0;
+            this.labelDescription.Text = "Descripton:";
+            this.labelDescription.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // cbAlarm
             // 

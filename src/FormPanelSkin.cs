@@ -47,7 +47,7 @@ namespace IxdeRia
         private Bulb.LedBulb ledDisabled;
         private Bulb.LedBulb ledSystemOn;
         private Bulb.LedBulb ledAlarmFault;
-        private Bulb.LedBulb ledSupllyFault;
+        private Bulb.LedBulb ledSupplyFault;
         private Bulb.LedBulb ledSystemFault;
         private Bulb.LedBulb ledDisableAuxiliary;
         private Bulb.LedBulb ledDisableSounders;
@@ -120,7 +120,7 @@ namespace IxdeRia
                     ledDisabled.Location = new Point(ledDisabled.Left - 5, ledDisabled.Top - 2);
                     ledSystemOn.Location = new Point(ledSystemOn.Left - 5, ledSystemOn.Top);
                     ledAlarmFault.Location = new Point(ledAlarmFault.Left - 5, ledAlarmFault.Top + 3);
-                    ledSupllyFault.Location = new Point(ledSupllyFault.Left - 5, ledSupllyFault.Top + 3);
+                    ledSupplyFault.Location = new Point(ledSupplyFault.Left - 5, ledSupplyFault.Top + 3);
                     ledSystemFault.Location = new Point(ledSystemFault.Left - 5, ledSystemFault.Top + 4);
                     ledBuzzerSilence.Location = new Point(ledBuzzerSilence.Left + 2, ledBuzzerSilence.Top + 2);
                     ledSoundersToggle.Location = new Point(ledSoundersToggle.Left + 2, ledSoundersToggle.Top + 5);
@@ -148,7 +148,7 @@ namespace IxdeRia
                     ledDisabled.Location = new Point(ledDisabled.Left - 7, ledDisabled.Top - 2);
                     ledSystemOn.Location = new Point(ledSystemOn.Left - 7, ledSystemOn.Top);
                     ledAlarmFault.Location = new Point(ledAlarmFault.Left - 7, ledAlarmFault.Top + 3);
-                    ledSupllyFault.Location = new Point(ledSupllyFault.Left - 7, ledSupllyFault.Top + 3);
+                    ledSupplyFault.Location = new Point(ledSupplyFault.Left - 7, ledSupplyFault.Top + 3);
                     ledSystemFault.Location = new Point(ledSystemFault.Left - 7, ledSystemFault.Top + 4);
                     ledBuzzerSilence.Location = new Point(ledBuzzerSilence.Left + 2, ledBuzzerSilence.Top + 1);
                     ledSoundersToggle.Location = new Point(ledSoundersToggle.Left + 2, ledSoundersToggle.Top + 4);
@@ -176,7 +176,7 @@ namespace IxdeRia
                     ledDisabled.Location = new Point(ledDisabled.Left - 7, ledDisabled.Top - 2);
                     ledSystemOn.Location = new Point(ledSystemOn.Left - 7, ledSystemOn.Top);
                     ledAlarmFault.Location = new Point(ledAlarmFault.Left - 7, ledAlarmFault.Top + 2);
-                    ledSupllyFault.Location = new Point(ledSupllyFault.Left - 7, ledSupllyFault.Top + 2);
+                    ledSupplyFault.Location = new Point(ledSupplyFault.Left - 7, ledSupplyFault.Top + 2);
                     ledSystemFault.Location = new Point(ledSystemFault.Left - 7, ledSystemFault.Top + 3);
                     ledBuzzerSilence.Location = new Point(ledBuzzerSilence.Left + 1, ledBuzzerSilence.Top + 2);
                     ledSoundersToggle.Location = new Point(ledSoundersToggle.Left + 1, ledSoundersToggle.Top + 5);
@@ -225,7 +225,7 @@ namespace IxdeRia
                     ledDisabled.Location = new Point(ledDisabled.Left - 8, ledDisabled.Top - 1);
                     ledSystemOn.Location = new Point(ledSystemOn.Left - 8, ledSystemOn.Top + 2);
                     ledAlarmFault.Location = new Point(ledAlarmFault.Left - 8, ledAlarmFault.Top + 4);
-                    ledSupllyFault.Location = new Point(ledSupllyFault.Left - 8, ledSupllyFault.Top + 4);
+                    ledSupplyFault.Location = new Point(ledSupplyFault.Left - 8, ledSupplyFault.Top + 4);
                     ledSystemFault.Location = new Point(ledSystemFault.Left - 8, ledSystemFault.Top + 6);
                     ledBuzzerSilence.Location = new Point(ledBuzzerSilence.Left + 1, ledBuzzerSilence.Top + 3);
                     ledSoundersToggle.Location = new Point(ledSoundersToggle.Left + 1, ledSoundersToggle.Top + 6);
@@ -267,7 +267,7 @@ namespace IxdeRia
                     ledDisabled.Location = new Point(ledDisabled.Left - 7, ledDisabled.Top - 1);
                     ledSystemOn.Location = new Point(ledSystemOn.Left - 7, ledSystemOn.Top + 1);
                     ledAlarmFault.Location = new Point(ledAlarmFault.Left - 7, ledAlarmFault.Top + 4);
-                    ledSupllyFault.Location = new Point(ledSupllyFault.Left - 7, ledSupllyFault.Top + 4);
+                    ledSupplyFault.Location = new Point(ledSupplyFault.Left - 7, ledSupplyFault.Top + 4);
                     ledSystemFault.Location = new Point(ledSystemFault.Left - 7, ledSystemFault.Top + 5);
                     ledBuzzerSilence.Location = new Point(ledBuzzerSilence.Left + 1, ledBuzzerSilence.Top + 3);
                     ledSoundersToggle.Location = new Point(ledSoundersToggle.Left + 1, ledSoundersToggle.Top + 6);
@@ -440,7 +440,7 @@ namespace IxdeRia
             //Special flashing behaviour
             UpdateBlinkLedStatus(this.ledSystemOn, _pds.LedSystemOn);
             UpdateBlinkLedStatus(this.ledAlarmFault, _pds.LedAlarmFault);
-            UpdateBlinkLedStatus(this.ledSupllyFault, _pds.LedSupplyFault);            
+            UpdateBlinkLedStatus(this.ledSupplyFault, _pds.LedSupplyFault);            
             UpdateBlinkLedStatus(this.ledSystemFault, 0);
             UpdateBlinkLedStatus(this.ledFireQueue, _pds.LedFireQueue);
             UpdateBlinkLedStatus(this.ledFaultQueue, _pds.LedFaultQueue);
@@ -581,7 +581,7 @@ namespace IxdeRia
             this.ledDisableSounders = new Bulb.LedBulb();
             this.ledDisableAuxiliary = new Bulb.LedBulb();
             this.ledSystemFault = new Bulb.LedBulb();
-            this.ledSupllyFault = new Bulb.LedBulb();
+            this.ledSupplyFault = new Bulb.LedBulb();
             this.ledAlarmFault = new Bulb.LedBulb();
             this.ledSystemOn = new Bulb.LedBulb();
             this.ledDisabled = new Bulb.LedBulb();
@@ -1010,16 +1010,16 @@ namespace IxdeRia
             this.ledSystemFault.Size = new System.Drawing.Size(16, 18);
             this.ledSystemFault.TabIndex = 43;
             // 
-            // ledSupllyFault
+            // ledSupplyFault
             // 
-            this.ledSupllyFault.BackColor = System.Drawing.Color.Transparent;
-            this.ledSupllyFault.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
-            this.ledSupllyFault.Color = System.Drawing.Color.Yellow;
-            this.ledSupllyFault.Location = new System.Drawing.Point(20, 298);
-            this.ledSupllyFault.Name = "ledSupllyFault";
-            this.ledSupllyFault.On = true;
-            this.ledSupllyFault.Size = new System.Drawing.Size(16, 18);
-            this.ledSupllyFault.TabIndex = 42;
+            this.ledSupplyFault.BackColor = System.Drawing.Color.Transparent;
+            this.ledSupplyFault.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
+            this.ledSupplyFault.Color = System.Drawing.Color.Yellow;
+            this.ledSupplyFault.Location = new System.Drawing.Point(20, 298);
+            this.ledSupplyFault.Name = "ledSupplyFault";
+            this.ledSupplyFault.On = true;
+            this.ledSupplyFault.Size = new System.Drawing.Size(16, 18);
+            this.ledSupplyFault.TabIndex = 42;
             // 
             // ledAlarmFault
             // 
@@ -1172,7 +1172,7 @@ namespace IxdeRia
             this.Controls.Add(this.ledDisableSounders);
             this.Controls.Add(this.ledDisableAuxiliary);
             this.Controls.Add(this.ledSystemFault);
-            this.Controls.Add(this.ledSupllyFault);
+            this.Controls.Add(this.ledSupplyFault);
             this.Controls.Add(this.ledAlarmFault);
             this.Controls.Add(this.ledSystemOn);
             this.Controls.Add(this.ledDisabled);

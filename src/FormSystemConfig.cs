@@ -18,8 +18,8 @@ namespace IxdeRia
         private Label labelPort;
         internal TextBox tbIPAddress;
         private Label labelIPAddress;
-        internal TextBox tbDescripton;
-        private Label labelDescripton;
+        internal TextBox tbDescription;
+        private Label labelDescription;
         private Button btOK;
         private Button btCancel;
         internal NumericUpDown nupPort;
@@ -29,14 +29,14 @@ namespace IxdeRia
         internal ComboBox cbLoopPresentation;
         internal ComboBox cbLoopsPerPanel;
         private Label labelLoopsPerPanel;
-        private GroupBox gpProtrocol;
+        private GroupBox gpProtocol;
         internal NumericUpDown nupTimeOut;
         private Label lbTimeOut;
         private Label lbRetries;
         private GroupBox gpLoops;
         internal NumericUpDown nupRetries;
 
-        public long SystemConenectionId { get { return _nId; } set { _nId = value; } }
+        public long SystemConnectionId { get { return _nId; } set { _nId = value; } }
         public FormSystemConfig(bool bNew, QUANOMEXSystem[] listSysConnections, bool bElotec)
         {
             _listSysConnections = listSysConnections;
@@ -44,13 +44,13 @@ namespace IxdeRia
             this.btOK.Text = Resources.StrGen_OK;
             this.btCancel.Text = Resources.StrGen_Cancel;
             this.Text = Resources.StrGen_System;
-            this.labelDescripton.Text = Resources.StrGen_Description + ":";
+            this.labelDescription.Text = Resources.StrGen_Description + ":";
             this.labelNumber.Text = Resources.StrGen_Number + ":";
             this.labelIPAddress.Text = Resources.StrGen_IPAddress + ":";
             this.labelPort.Text = Resources.StrGen_Port + ":";
             lbRetries.Text = Resources.StrGen_CommandRetries + ":";
             lbTimeOut.Text = Resources.StrGen_TimeoutMS + ":";
-            gpProtrocol.Text = Resources.StrGen_Protocol;
+            gpProtocol.Text = Resources.StrGen_Protocol;
             gpLoops.Text = Resources.StrGen_Loops;
             labelLoopPresentation.Text = Resources.StrFormSystemConfig_LoopPresent + ":";
             cbLoopPresentation.Items.Add(Resources.StrFormSystemConfig_LoopPerPanel);
@@ -82,7 +82,7 @@ namespace IxdeRia
 
         void tbIPAddress_TextChanged(object sender, EventArgs e)
         {
-            btOK.Enabled = (tbDescripton.Text.Length > 0) && (tbIPAddress.Text.Length > 0);
+            btOK.Enabled = (tbDescription.Text.Length > 0) && (tbIPAddress.Text.Length > 0);
             foreach (QUANOMEXSystem servConn in _listSysConnections)
             {
                 if ((tbIPAddress.Text.Length > 0) && (servConn.IPAddress.Length > 0) && (servConn.IPAddress == tbIPAddress.Text) && (servConn.Port == nupPort.Value) && (servConn.SystemNumber == nupNumber.Value))
@@ -118,12 +118,12 @@ namespace IxdeRia
             this.labelPort = new System.Windows.Forms.Label();
             this.tbIPAddress = new System.Windows.Forms.TextBox();
             this.labelIPAddress = new System.Windows.Forms.Label();
-            this.tbDescripton = new System.Windows.Forms.TextBox();
-            this.labelDescripton = new System.Windows.Forms.Label();
+            this.tbDescription = new System.Windows.Forms.TextBox();
+            this.labelDescription = new System.Windows.Forms.Label();
             this.btOK = new System.Windows.Forms.Button();
             this.btCancel = new System.Windows.Forms.Button();
             this.gpLoops = new System.Windows.Forms.GroupBox();
-            this.gpProtrocol = new System.Windows.Forms.GroupBox();
+            this.gpProtocol = new System.Windows.Forms.GroupBox();
             this.lbTimeOut = new System.Windows.Forms.Label();
             this.lbRetries = new System.Windows.Forms.Label();
             this.nupTimeOut = new System.Windows.Forms.NumericUpDown();
@@ -132,14 +132,14 @@ namespace IxdeRia
             ((System.ComponentModel.ISupportInitialize)(this.nupNumber)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.nupPort)).BeginInit();
             this.gpLoops.SuspendLayout();
-            this.gpProtrocol.SuspendLayout();
+            this.gpProtocol.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.nupTimeOut)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.nupRetries)).BeginInit();
             this.SuspendLayout();
             // 
             // groupBox1
             // 
-            this.groupBox1.Controls.Add(this.gpProtrocol);
+            this.groupBox1.Controls.Add(this.gpProtocol);
             this.groupBox1.Controls.Add(this.gpLoops);
             this.groupBox1.Controls.Add(this.nupNumber);
             this.groupBox1.Controls.Add(this.labelNumber);
@@ -147,8 +147,8 @@ namespace IxdeRia
             this.groupBox1.Controls.Add(this.labelPort);
             this.groupBox1.Controls.Add(this.tbIPAddress);
             this.groupBox1.Controls.Add(this.labelIPAddress);
-            this.groupBox1.Controls.Add(this.tbDescripton);
-            this.groupBox1.Controls.Add(this.labelDescripton);
+            this.groupBox1.Controls.Add(this.tbDescription);
+            this.groupBox1.Controls.Add(this.labelDescription);
             this.groupBox1.Location = new System.Drawing.Point(12, 12);
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Size = new System.Drawing.Size(430, 342);
@@ -279,22 +279,22 @@ namespace IxdeRia
             this.labelIPAddress.Text = "IP address:";
             this.labelIPAddress.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
-            // tbDescripton
+            // tbDescription
             // 
-            this.tbDescripton.Location = new System.Drawing.Point(157, 18);
-            this.tbDescripton.Name = "tbDescripton";
-            this.tbDescripton.Size = new System.Drawing.Size(242, 20);
-            this.tbDescripton.TabIndex = 1;
-            this.tbDescripton.TextChanged += new System.EventHandler(this.tbIPAddress_TextChanged);
+            this.tbDescription.Location = new System.Drawing.Point(157, 18);
+            this.tbDescription.Name = "tbDescription";
+            this.tbDescription.Size = new System.Drawing.Size(242, 20);
+            this.tbDescription.TabIndex = 1;
+            this.tbDescription.TextChanged += new System.EventHandler(this.tbIPAddress_TextChanged);
             // 
-            // labelDescripton
+            // labelDescription
             // 
-            this.labelDescripton.Location = new System.Drawing.Point(34, 16);
-            this.labelDescripton.Name = "labelDescripton";
-            this.labelDescripton.Size = new System.Drawing.Size(118, 23);
-            this.labelDescripton.TabIndex = 0;
-            this.labelDescripton.Text = "Descripton:";
-            this.labelDescripton.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.labelDescription.Location = new System.Drawing.Point(34, 16);
+            this.labelDescription.Name = "labelDescription";
+            this.labelDescription.Size = new System.Drawing.Size(118, 23);
+            this.labelDescription.TabIndex = 0;
+            this.labelDescription.Text = "Descripton:";
+            this.labelDescription.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // btOK
             // 
@@ -329,18 +329,18 @@ namespace IxdeRia
             this.gpLoops.TabStop = false;
             this.gpLoops.Text = "Loops";
             // 
-            // gpProtrocol
+            // gpProtocol
             // 
-            this.gpProtrocol.Controls.Add(this.nupRetries);
-            this.gpProtrocol.Controls.Add(this.nupTimeOut);
-            this.gpProtrocol.Controls.Add(this.lbTimeOut);
-            this.gpProtrocol.Controls.Add(this.lbRetries);
-            this.gpProtrocol.Location = new System.Drawing.Point(6, 160);
-            this.gpProtrocol.Name = "gpProtrocol";
-            this.gpProtrocol.Size = new System.Drawing.Size(418, 81);
-            this.gpProtrocol.TabIndex = 8;
-            this.gpProtrocol.TabStop = false;
-            this.gpProtrocol.Text = "Protocol";
+            this.gpProtocol.Controls.Add(this.nupRetries);
+            this.gpProtocol.Controls.Add(this.nupTimeOut);
+            this.gpProtocol.Controls.Add(this.lbTimeOut);
+            this.gpProtocol.Controls.Add(this.lbRetries);
+            this.gpProtocol.Location = new System.Drawing.Point(6, 160);
+            this.gpProtocol.Name = "gpProtocol";
+            this.gpProtocol.Size = new System.Drawing.Size(418, 81);
+            this.gpProtocol.TabIndex = 8;
+            this.gpProtocol.TabStop = false;
+            this.gpProtocol.Text = "Protocol";
             // 
             // lbTimeOut
             // 
@@ -428,7 +428,7 @@ namespace IxdeRia
             ((System.ComponentModel.ISupportInitialize)(this.nupNumber)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.nupPort)).EndInit();
             this.gpLoops.ResumeLayout(false);
-            this.gpProtrocol.ResumeLayout(false);
+            this.gpProtocol.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.nupTimeOut)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.nupRetries)).EndInit();
             this.ResumeLayout(false);

@@ -47,8 +47,8 @@ namespace IxdeRia
 		private MapItemData _mapItemDrag = null;
 		private MapItemData _mapItemDragDrop = null;
 
-		private int _nMaptItemScaleMin = 50;
-		private int _nMaptItemScaleMax = 150;
+		private int _nMapItemScaleMin = 50;
+		private int _nMapItemScaleMax = 150;
 
 		#endregion
 
@@ -57,7 +57,7 @@ namespace IxdeRia
 		//This class is used to define a map item object.
 		public class UCMapItem
 		{
-			public enum TextPostion
+			public enum TextPosition
 			{
 				Hidden = 0,
 				Bottom,
@@ -69,7 +69,7 @@ namespace IxdeRia
 			public Image AlternateImage = null;
 			public Point Location = new Point(0, 0);
 			public int ImageScale = 0;
-			public TextPostion LabelPosition;
+			public TextPosition LabelPosition;
 			public object Tag = null;
 			public Cursor Cursor = null;
 		}
@@ -202,7 +202,7 @@ namespace IxdeRia
 			// Find the map item data object corresponding to the specified map item object.
 			MapItemData data = _lMapItem.FirstOrDefault(s => s.MapItem == mi);
 
-			// If found, remove it and dispose of it's images.
+			// If found, remove it and dispose of its images.
 			if (data != null)
 			{
 				_lMapItem.Remove(data);
@@ -298,7 +298,7 @@ namespace IxdeRia
 			}
 		}
 
-		//This property sets the strech to size flag.
+		//This property sets the stretch to size flag.
 		public bool Stretch
 		{
 			get { return _bStretch; }
@@ -358,7 +358,7 @@ namespace IxdeRia
 		}
 
 		//This property sets the allow mouse wheel to scale map item flag.
-		public bool AllowMouseWeelScaleMapItem 
+		public bool AllowMouseWheelScaleMapItem 
 		{
 			get { return _bAllowMouseWheelScaleMapItem; }
 			set { _bAllowMouseWheelScaleMapItem = value; }
@@ -386,17 +386,17 @@ namespace IxdeRia
 		}
 
 		//This refers to min scale of individual map item.
-		public int MaptItemScaleMin 
+		public int MapItemScaleMin 
 		{
-			get { return _nMaptItemScaleMin; }
-			set { _nMaptItemScaleMin = value; }
+			get { return _nMapItemScaleMin; }
+			set { _nMapItemScaleMin = value; }
 		}
 
 		//This refers to max scale of individual map item.
-		public int MaptItemScaleMax 
+		public int MapItemScaleMax 
 		{
-			get { return _nMaptItemScaleMax; }
-			set { _nMaptItemScaleMax = value; }
+			get { return _nMapItemScaleMax; }
+			set { _nMapItemScaleMax = value; }
 		}
 
 		//This property sets the snap to grid flag.
@@ -416,7 +416,7 @@ namespace IxdeRia
 		//This method handles draw functions for the control.
 		protected override void OnPaint(PaintEventArgs pe)
 		{
-			DrawBackGroundImage(pe.Graphics);
+			DrawBackgroundImage(pe.Graphics);
 
 			if (_bShowGrid) DrawGrid(pe.Graphics);
 
@@ -445,7 +445,7 @@ namespace IxdeRia
 		}
 
 		//This method draws the background image.
-		private void DrawBackGroundImage(Graphics g)
+		private void DrawBackgroundImage(Graphics g)
 		{
 			if (_img == null)
 				return;
@@ -499,7 +499,7 @@ namespace IxdeRia
 			Rectangle lblRect = new Rectangle();
 
 			// if label is to be drawn
-			if (mi.LabelPosition != UCMapItem.TextPostion.Hidden && mi.Label.Length > 0)
+			if (mi.LabelPosition != UCMapItem.TextPosition.Hidden && mi.Label.Length > 0)
 			{
 				// Create the string format.
 				StringFormat format = new StringFormat(LABEL_LINE_FLAGS);
@@ -541,7 +541,7 @@ namespace IxdeRia
 				lblRect.Height = Convert.ToInt32(szText.Height) + 4;
 
 				// if label is to go below
-				if (mi.LabelPosition == UCMapItem.TextPostion.Bottom)
+				if (mi.LabelPosition == UCMapItem.TextPosition.Bottom)
 				{
 					imgRect.Y = miPos.Y;
 					lblRect.Y = imgRect.Y + imgRect.Height + 2;
@@ -595,7 +595,7 @@ namespace IxdeRia
 				sz.Height = mi.Image.Height;
 				sz.Width = mi.Image.Width;
 
-				//get image size, peform scale 
+				//get image size, perform scale 
 				if (mi.ImageScale > 0 && mi.ImageScale != 100)
 				{
 					sz.Height = (sz.Height * mi.ImageScale) / 100.0f;
@@ -943,7 +943,7 @@ namespace IxdeRia
 			if (miDataAtPoint != null)
 			{
 				// if label is available but hidden, show it as a tool tip
-				if (miDataAtPoint.MapItem.LabelPosition == UCMapItem.TextPostion.Hidden && miDataAtPoint.MapItem.Label != null && miDataAtPoint.MapItem.Label.Length > 0)
+				if (miDataAtPoint.MapItem.LabelPosition == UCMapItem.TextPosition.Hidden && miDataAtPoint.MapItem.Label != null && miDataAtPoint.MapItem.Label.Length > 0)
 					_toolTip.SetToolTip(this, miDataAtPoint.MapItem.Label);
 				
 				//set cursor to maps item cursor (specified by user)
@@ -1059,10 +1059,10 @@ namespace IxdeRia
 					nNewScale -= 5;	//decrement scale by 5%
 
 				//if less than min scale of map item
-				if (nNewScale < this._nMaptItemScaleMin)
-					nNewScale = this._nMaptItemScaleMin;
-				else if (nNewScale > this._nMaptItemScaleMax) //if greater than max scale of map item
-					nNewScale = this._nMaptItemScaleMax;			//set to max scale of map item
+				if (nNewScale < this._nMapItemScaleMin)
+					nNewScale = this._nMapItemScaleMin;
+				else if (nNewScale > this._nMapItemScaleMax) //if greater than max scale of map item
+					nNewScale = this._nMapItemScaleMax;			//set to max scale of map item
 
 				//set new scale
 				miData.MapItem.ImageScale = nNewScale;

@@ -12,7 +12,7 @@ namespace IxdeRia
         {
             public int Index = -1;
             public string TopLabel = "";
-            public string BottonLabel = "";
+            public string BottomLabel = "";
             public Image Image;
             public Image AlternateImage;
             public Color BackColor = Color.Transparent;
@@ -128,7 +128,7 @@ namespace IxdeRia
                 _timer.Start();
             }
         }
-        public bool UpdatetItem(ItemData id)
+        public bool UpdateItem(ItemData id)
         {
             if (id.Index < 0 || id.Index >= _nMaxDevices || _aItems[id.Index] == null)
                 return false;
@@ -232,7 +232,7 @@ namespace IxdeRia
             {
                 String bottomLabel=" ";
                 if (iData!=null)
-                    bottomLabel = iData.ItemData.BottonLabel;
+                    bottomLabel = iData.ItemData.BottomLabel;
                 SizeF sizeFText = g.MeasureString(bottomLabel, _font, 80, stringFormat);
                 sizeFText.Width += 4;
                 Rectangle rectBottomLabel = new Rectangle(rectItem.Left + (int)((rectItem.Width - sizeFText.Width) / 2), rectItem.Top+rectTopLabel.Height+rectIcon.Height, (int)sizeFText.Width, (int)sizeFText.Height + 4);

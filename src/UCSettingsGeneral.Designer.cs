@@ -48,7 +48,7 @@ namespace IxdeRia
             this.btSMS = new System.Windows.Forms.Button();
             this.btRestore = new System.Windows.Forms.Button();
             this.btSMTP = new System.Windows.Forms.Button();
-            this.btBacckup = new System.Windows.Forms.Button();
+            this.btBackup = new System.Windows.Forms.Button();
             this.labelGeneralConfig = new System.Windows.Forms.Label();
             this.panelLicence = new System.Windows.Forms.Panel();
             this.tbLicenseDate = new System.Windows.Forms.TextBox();
@@ -218,7 +218,7 @@ namespace IxdeRia
             this.panelGeralConfig.Controls.Add(this.btSMS);
             this.panelGeralConfig.Controls.Add(this.btRestore);
             this.panelGeralConfig.Controls.Add(this.btSMTP);
-            this.panelGeralConfig.Controls.Add(this.btBacckup);
+            this.panelGeralConfig.Controls.Add(this.btBackup);
             this.panelGeralConfig.Controls.Add(this.labelGeneralConfig);
             this.panelGeralConfig.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panelGeralConfig.Location = new System.Drawing.Point(3, 3);
@@ -281,16 +281,16 @@ namespace IxdeRia
             this.btSMTP.UseVisualStyleBackColor = true;
             this.btSMTP.Click += new System.EventHandler(this.btSMTP_Click);
             // 
-            // btBacckup
+            // btBackup
             // 
-            this.btBacckup.Anchor = System.Windows.Forms.AnchorStyles.Top;
-            this.btBacckup.Location = new System.Drawing.Point(46, 97);
-            this.btBacckup.Name = "btBacckup";
-            this.btBacckup.Size = new System.Drawing.Size(174, 23);
-            this.btBacckup.TabIndex = 2;
-            this.btBacckup.Text = "Backup...";
-            this.btBacckup.UseVisualStyleBackColor = true;
-            this.btBacckup.Click += new System.EventHandler(this.btBacckup_Click);
+            this.btBackup.Anchor = System.Windows.Forms.AnchorStyles.Top;
+            this.btBackup.Location = new System.Drawing.Point(46, 97);
+            this.btBackup.Name = "btBackup";
+            this.btBackup.Size = new System.Drawing.Size(174, 23);
+            this.btBackup.TabIndex = 2;
+            this.btBackup.Text = "Backup...";
+            this.btBackup.UseVisualStyleBackColor = true;
+            this.btBackup.Click += new System.EventHandler(this.btBackup_Click);
             // 
             // labelGeneralConfig
             // 
@@ -427,7 +427,7 @@ namespace IxdeRia
         private System.Windows.Forms.Panel panelGeralConfig;
         private System.Windows.Forms.Label labelGeneralConfig;
         private System.Windows.Forms.Button btRestore;
-        private System.Windows.Forms.Button btBacckup;
+        private System.Windows.Forms.Button btBackup;
         private System.Windows.Forms.ComboBox cbLanguage;
         private System.Windows.Forms.Button btSMS;
         private System.Windows.Forms.Button btSMTP;

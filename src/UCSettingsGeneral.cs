@@ -39,7 +39,7 @@ namespace IxdeRia
 
             // General
             labelGeneralConfig.Text = Properties.Resources.StrUCSettingsGeneral_ConfigGrp;
-            btBacckup.Text = Properties.Resources.StrUCSettingsGeneral_Backup;
+            btBackup.Text = Properties.Resources.StrUCSettingsGeneral_Backup;
             btRestore.Text = Properties.Resources.StrUCSettingsGeneral_Restore;
             btSMTP.Text = Properties.Resources.StrUCSettingsGeneral_SMTPNotify;
             btSMS.Text = Properties.Resources.StrUCSettingsGeneral_SMSNotify;
@@ -153,7 +153,7 @@ namespace IxdeRia
         #endregion
 
         #region Backup/Restore
-        private void btBacckup_Click(object sender, EventArgs e)
+        private void btBackup_Click(object sender, EventArgs e)
         {
             DateTime t = DateTime.Now;
             string filename = "FireMonitor_" + t.ToString("dd_MM_yyyy#HH_mm_ss");
@@ -287,7 +287,7 @@ namespace IxdeRia
                 catch (Exception ex)
                 { data.ErrorMsg = ex.Message; }
 
-                // If not had sime error, restoring...
+                // If not had some error, restoring...
                 if (data.ErrorMsg.Length == 0)
                 { _fmTray.WcfProxy.RestoreSystem(System.IO.Path.GetFileName(data.FileName), out data.Ret); }
 

@@ -234,7 +234,7 @@ namespace IxdeRia
             WCF.QUANOMEXSystem system = new WCF.QUANOMEXSystem();
             system.SystemNumber = (int)frmConfig.nupNumber.Value;
             system.CommType = WCF.SystemComType.TCP;
-            system.Description = frmConfig.tbDescripton.Text;
+            system.Description = frmConfig.tbDescription.Text;
             system.IPAddress = frmConfig.tbIPAddress.Text;
             system.Port = (int)frmConfig.nupPort.Value;
             system.CommRetries = (int)frmConfig.nupRetries.Value;
@@ -261,8 +261,8 @@ namespace IxdeRia
 
             FormSystemConfig frmConfig = new FormSystemConfig(false, systems, _fmTray._nOEMId == 1);
             frmConfig.nupNumber.Value = _currentSystem.SystemNumber;
-            frmConfig.SystemConenectionId = _currentSystem.Id;
-            frmConfig.tbDescripton.Text = _currentSystem.Description;
+            frmConfig.SystemConnectionId = _currentSystem.Id;
+            frmConfig.tbDescription.Text = _currentSystem.Description;
             frmConfig.tbIPAddress.Text = _currentSystem.IPAddress;
             frmConfig.nupPort.Value = _currentSystem.Port;
             frmConfig.nupRetries.Value = _currentSystem.CommRetries > 0 ? _currentSystem.CommRetries : 2;
@@ -276,7 +276,7 @@ namespace IxdeRia
             }
 
             if (_currentSystem.SystemNumber == (int)frmConfig.nupNumber.Value &&
-                _currentSystem.Description == frmConfig.tbDescripton.Text &&
+                _currentSystem.Description == frmConfig.tbDescription.Text &&
                 _currentSystem.IPAddress == frmConfig.tbIPAddress.Text &&
                 _currentSystem.Port == (int)frmConfig.nupPort.Value &&
                 _currentSystem.CommRetries == (int)frmConfig.nupRetries.Value &&
@@ -287,7 +287,7 @@ namespace IxdeRia
             }
 
             _currentSystem.SystemNumber = (int)frmConfig.nupNumber.Value;
-            _currentSystem.Description = frmConfig.tbDescripton.Text;
+            _currentSystem.Description = frmConfig.tbDescription.Text;
             _currentSystem.IPAddress = frmConfig.tbIPAddress.Text;
             _currentSystem.Port = (int)frmConfig.nupPort.Value;
             _currentSystem.CommRetries = (int)frmConfig.nupRetries.Value;
@@ -327,7 +327,7 @@ namespace IxdeRia
             {
                 timer.Start();
             }
-            UpdatePanlesButtonsStates();
+            UpdatePanelsButtonsStates();
         }   
 
         private void dgvZones_SelectionChanged(object sender, EventArgs e)
@@ -425,7 +425,7 @@ namespace IxdeRia
             {
                 dgvPanels.CurrentCell = dgvPanels.Rows[0].Cells[0];
             }
-            UpdatePanlesButtonsStates();
+            UpdatePanelsButtonsStates();
             dgvPanels.SelectionChanged += dgvPanels_SelectionChanged;
         }
 
@@ -851,7 +851,7 @@ namespace IxdeRia
 
             row.Cells[2].Value = Helper.GetDescriptionFromPanelType(frmConfig.Panel.PanType, _fmTray._nOEMId);
             row.Cells[3].Value = frmConfig.Panel.Description;
-            UpdatePanlesButtonsStates();
+            UpdatePanelsButtonsStates();
         }
 
         private void iconButtonScan_Click(object sender, EventArgs e)
@@ -1196,10 +1196,10 @@ namespace IxdeRia
                     dgvPanels.Rows[dgvPanels.CurrentCell.RowIndex].Cells[0].Value = img;
                 }
             }
-            UpdatePanlesButtonsStates();
+            UpdatePanelsButtonsStates();
         }
 
-        private void UpdatePanlesButtonsStates()
+        private void UpdatePanelsButtonsStates()
         {
             if (dgvPanels.Rows.Count == 0)
             {

@@ -85,7 +85,7 @@ namespace IxdeRia
                 UCPanelDevicesViewer.ItemData item = new UCPanelDevicesViewer.ItemData();
                 item.Index = i;
                 item.BackColor = Color.White;
-                item.BottonLabel = Properties.Resources.StrGen_Panel + " " + listPanel[i].PanelNumber.ToString();
+                item.BottomLabel = Properties.Resources.StrGen_Panel + " " + listPanel[i].PanelNumber.ToString();
                 item.ToolTip = listPanel[i].Description;
                 item.Image = Helper.GetImageForPanel(listPanel[i]);
                 if (listPanel[i].Status != PanelStatus.Normal)
@@ -125,7 +125,7 @@ namespace IxdeRia
                 UCPanelDevicesViewer.ItemData item = new UCPanelDevicesViewer.ItemData();
                 item.Index = i;
                 item.BackColor = Color.White;
-                item.BottonLabel = Properties.Resources.StrGen_Zone + " " + listZone[i].ZoneNumber.ToString();
+                item.BottomLabel = Properties.Resources.StrGen_Zone + " " + listZone[i].ZoneNumber.ToString();
                 item.ToolTip = listZone[i].Description;
                 item.Image = Properties.Resources.Icon_Zone;
                 if (listZone[i].Status != ZoneStatus.Normal)

@@ -16,7 +16,7 @@ namespace IxdeRia
 		readonly string _guid = Guid.NewGuid().ToString();
 		bool _bClientVersionOK = true;
 		string _sMinClientVersion = "";
-		string _sServerVerion = "";
+		string _sServerVersion = "";
 		string _sClientVersion = "";
 		internal bool ClientVersionOK
 		{
@@ -26,9 +26,9 @@ namespace IxdeRia
 		{
 			get { return _sMinClientVersion; }
 		}
-		internal string ServerVerion
+		internal string ServerVersion
 		{
-			get { return _sServerVerion; }
+			get { return _sServerVersion; }
 		}
 		/// <summary>
 		/// Get the current version number of WCFProxy object
@@ -104,10 +104,10 @@ namespace IxdeRia
 				_bIsConnected = true;
 
 				_sClientVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString();
-				_wcf.WVersionCheck(out _sMinClientVersion, out _sServerVerion, out _bClientVersionOK, _sClientVersion);
+				_wcf.WVersionCheck(out _sMinClientVersion, out _sServerVersion, out _bClientVersionOK, _sClientVersion);
 				if (!_bClientVersionOK)
 				{
-					Trace.TraceWarning("Client version {0} not sported by server version {1}, minimum version {2}!", _sClientVersion, _sServerVerion, _sMinClientVersion);
+					Trace.TraceWarning("Client version {0} not sported by server version {1}, minimum version {2}!", _sClientVersion, _sServerVersion, _sMinClientVersion);
 					Disconnect();
 					return false;
 				}

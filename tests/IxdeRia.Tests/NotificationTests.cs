@@ -79,7 +79,7 @@ namespace IxdeRia.Tests
                     var page = OpenPage(tray, false);
                     using (Ui.Expect().Then<FormNotification>(f =>
                     {
-                        Ui.Field<TextBox>(f, "tbDescripton").Text = "Fuego Planta 2";
+                        Ui.Field<TextBox>(f, "tbDescription").Text = "Fuego Planta 2";
                         Assert.False(Ui.Field<Button>(f, "btOK").Enabled); // neither alarm nor fault chosen yet
                         Ui.Field<CheckBox>(f, "cbAlarm").Checked = true;
                         Ui.Field<ComboBox>(f, "cbSystem").SelectedIndex = 1;
@@ -115,7 +115,7 @@ namespace IxdeRia.Tests
                     Row(page);
                     using (Ui.Expect().Then<FormNotification>(f =>
                     {
-                        Ui.Field<TextBox>(f, "tbDescripton").Text = "Fuego en Planta 2";
+                        Ui.Field<TextBox>(f, "tbDescription").Text = "Fuego en Planta 2";
                         Grid(f).CurrentCell = Grid(f).Rows[0].Cells[1]; // "+34600111222" sorts first
                         using (Ui.Expect().Then<FormNotificationTarget>(t =>
                         {
@@ -187,7 +187,7 @@ namespace IxdeRia.Tests
                     tray.WcfProxy.InsertNotification(new Notification { Description = "Alfa", Alarm = true }, out long _);
                     using (Ui.Expect().Then<FormNotification>(f =>
                     {
-                        Ui.Field<TextBox>(f, "tbDescripton").Text = "Beta";
+                        Ui.Field<TextBox>(f, "tbDescription").Text = "Beta";
                         Ui.Field<CheckBox>(f, "cbAlarm").Checked = true;
                         Ui.Field<Button>(f, "btOK").PerformClick();
                     }))

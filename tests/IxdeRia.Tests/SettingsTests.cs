@@ -76,7 +76,7 @@ namespace IxdeRia.Tests
 
                     using (var d = Ui.Expect().ThenFile(sFile).Then<FormWait>(w => { }).ThenMessage())
                     {
-                        Ui.Click(page, "btBacckup_Click");
+                        Ui.Click(page, "btBackup_Click");
                         Assert.Equal(new[] { Resources.StrUCSettingsGeneral_BakRes_BakOk }, d.Messages);
                     }
                     tray.WcfProxy.InsertSystem(new QUANOMEXSystem { Description = "Added after" }, out long _);

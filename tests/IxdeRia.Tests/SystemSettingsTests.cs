@@ -24,7 +24,7 @@ namespace IxdeRia.Tests
                 {
                     FormTray tray = owl.StartTray();
                     UCSettingsSystems page = OpenPage(tray);
-                    using (Ui.Expect().Then<FormSystemConfig>(f => { f.tbDescripton.Text = "Edificio"; f.tbIPAddress.Text = "192.0.2.7"; f.DialogResult = DialogResult.OK; }))
+                    using (Ui.Expect().Then<FormSystemConfig>(f => { f.tbDescription.Text = "Edificio"; f.tbIPAddress.Text = "192.0.2.7"; f.DialogResult = DialogResult.OK; }))
                         Ui.Click(page, "iconButtonAddConn_Click");
                     QUANOMEXSystem sys = Systems(tray).Single();
                     Assert.Equal("Edificio", sys.Description);
@@ -80,11 +80,11 @@ namespace IxdeRia.Tests
                     Assert.Empty(Zones(tray));
 
                     // a system listed before one that sorts ahead of it is still the one chosen after its edit
-                    using (Ui.Expect().Then<FormSystemConfig>(f => { f.nupNumber.Value = 2; f.tbDescripton.Text = "Norte"; f.DialogResult = DialogResult.OK; }))
+                    using (Ui.Expect().Then<FormSystemConfig>(f => { f.nupNumber.Value = 2; f.tbDescription.Text = "Norte"; f.DialogResult = DialogResult.OK; }))
                         Ui.Click(page, "iconButtonAddConn_Click");
                     Assert.True(Ui.WaitFor(() => Ui.Field<QUANOMEXSystem>(page, "_currentSystem").Description == "Norte"));
                     tray.WcfProxy.InsertSystem(new QUANOMEXSystem { SystemNumber = 1, Description = "Sur", IPAddress = "" }, out _);
-                    using (Ui.Expect().Then<FormSystemConfig>(f => { f.tbDescripton.Text = "Norte B"; f.DialogResult = DialogResult.OK; }))
+                    using (Ui.Expect().Then<FormSystemConfig>(f => { f.tbDescription.Text = "Norte B"; f.DialogResult = DialogResult.OK; }))
                         Ui.Click(page, "iconButtonEditConn_Click");
                     Assert.Equal("2 - Norte B", Ui.Field<ComboBox>(page, "cbSystem").Text);
                 }

@@ -61,7 +61,7 @@ namespace IxdeRia.Tests
                 {
                     FormTray tray = owl.StartTray();
                     long[] devs = AddSystem(tray);
-                    Ui.Click(tray._fmMain, "iconButtonSystemlView_Click");
+                    Ui.Click(tray._fmMain, "iconButtonSystemView_Click");
                     var form = (FormSystemView)Ui.Field<Control>(tray._fmMain, "panelMain").Controls[0];
                     var view = Ui.Field<UCSystemView>(form, "ucSystemView");
                     Control groups = Ui.Field<Control>(view, "panelGroup"), loops = Ui.Field<Control>(view, "panelDevices");
@@ -103,7 +103,7 @@ namespace IxdeRia.Tests
                 using (var owl = Owl.Start())
                 {
                     FormTray tray = owl.StartTray(false);
-                    Ui.Click(tray._fmMain, "iconButtonSystemlView_Click");
+                    Ui.Click(tray._fmMain, "iconButtonSystemView_Click");
                     var view = Ui.Field<UCSystemView>(Ui.Field<Control>(tray._fmMain, "panelMain").Controls[0], "ucSystemView");
                     var label = Ui.Field<Label>(view, "labelNoSystems");
                     Assert.True(Ui.WaitFor(() => label.Visible));
