@@ -140,15 +140,15 @@ namespace IxdeRia
             string strType = "";
             if (checkBoxAlarm.Checked == true)
             {
-                strType = strType + (strType.Length == 0 ? "" : " OR ") + "Type=1";
+                strType = strType + (strType.Length == 0 ? "" : " OR ") + "Type=" + (int)EventType.Alarm;
             }
             if (checkBoxWarning.Checked == true)
             {
-                strType = strType + (strType.Length == 0 ? "" : " OR ") + "Type=2";
+                strType = strType + (strType.Length == 0 ? "" : " OR ") + "Type=" + (int)EventType.Warning;
             }
             if (checkBoxInfo.Checked == true)
             {
-                strType = strType + (strType.Length == 0 ? "" : " OR ") + "Type=3";
+                strType = strType + (strType.Length == 0 ? "" : " OR ") + "Type=" + (int)EventType.Event;
             }
             if (strType.Length > 0)
             {
@@ -291,8 +291,7 @@ namespace IxdeRia
 
             StringBuilder stringBuilder = new StringBuilder();
 
-            string strCol;
-            strCol = "";
+            string strCol = "";
             foreach (DataGridViewColumn dgvCol in dgv.Columns)
             {
                 if (dgvCol.HeaderText.Length > 0)

@@ -49,8 +49,7 @@ namespace IxdeRia
             iconButtonChangePassword.Visible = false;
             endToolStripStatusLabel.Text = Properties.Resources.StrFormMain_UserNoLoggedIn;
             endToolStripStatusLabel.ForeColor = Color.Red;
-            var font = new Font(SystemFonts.DefaultFont.FontFamily, SystemFonts.DefaultFont.Size + 1, FontStyle.Bold);
-            endToolStripStatusLabel.Font = font;
+            endToolStripStatusLabel.Font = new Font(SystemFonts.DefaultFont.FontFamily, SystemFonts.DefaultFont.Size + 1, FontStyle.Bold);
 
             // tooltips for buttons
             toolTip.SetToolTip(iconButtonMapView, Properties.Resources.StrFormMain_TT_MapView);
@@ -242,8 +241,7 @@ namespace IxdeRia
             iconButtonMapView_Click(null, null);
             endToolStripStatusLabel.Text = Properties.Resources.StrFormMain_UserNoLoggedIn;
             endToolStripStatusLabel.ForeColor = Color.Red;
-            var font = new Font(SystemFonts.DefaultFont.FontFamily, SystemFonts.DefaultFont.Size + 1, FontStyle.Bold);
-            endToolStripStatusLabel.Font = font;
+            endToolStripStatusLabel.Font = new Font(SystemFonts.DefaultFont.FontFamily, SystemFonts.DefaultFont.Size + 1, FontStyle.Bold);
         }
         //================================================
 

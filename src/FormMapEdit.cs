@@ -181,11 +181,11 @@ namespace IxdeRia
             ucmi.ImageScale = mi.Scale / 2;
             ucmi.Location = new Point(mi.X, mi.Y);
             ucmi.Label = strLabel;
-            if (mi.LabelOptions == 0)
+            if (mi.LabelOptions == (int)UCMapViewer.UCMapItem.TextPosition.Hidden)
                 ucmi.LabelPosition = UCMapViewer.UCMapItem.TextPosition.Hidden;
-            else if (mi.LabelOptions == 1)
+            else if (mi.LabelOptions == (int)UCMapViewer.UCMapItem.TextPosition.Bottom)
                 ucmi.LabelPosition = UCMapViewer.UCMapItem.TextPosition.Bottom;
-            else if (mi.LabelOptions == 2)
+            else if (mi.LabelOptions == (int)UCMapViewer.UCMapItem.TextPosition.Top)
                 ucmi.LabelPosition = UCMapViewer.UCMapItem.TextPosition.Top;
             ucmi.Cursor = Cursors.Hand;
             ucmi.Tag = mi;
@@ -214,7 +214,7 @@ namespace IxdeRia
             _imgOriginal = Image.FromStream(fileStream);
             mapViewer.Image = _imgOriginal;
             _bPrevImageWasAutoScale = (_mapLocal.Scale == 0);
-            tBarImageSize.Value = (_mapLocal.Scale > 0) ? _mapLocal.Scale : tBarImageSize.Value = 100;
+            tBarImageSize.Value = (_mapLocal.Scale > 0) ? _mapLocal.Scale : 100;
             cbSizeMode.SelectedIndex = (_mapLocal.Scale == 0) ? 0 : 1;
 
             Helper.SuspendDrawing(mapViewer);
@@ -432,7 +432,7 @@ namespace IxdeRia
         private void lView_ItemDrag(object sender, ItemDragEventArgs e)
         {
             UCMapViewer.UCMapItem ucmi = new UCMapViewer.UCMapItem();
-            MapIcon mIcon = new MapIcon { RefMap = _mapLocal.Id , LabelOptions = 1 /* bottom */};
+            MapIcon mIcon = new MapIcon { RefMap = _mapLocal.Id , LabelOptions = (int)UCMapViewer.UCMapItem.TextPosition.Bottom };
             mIcon.Scale = Convert.ToInt32(cbSizeOfMarker.Text);
             if (lView.SelectedItems[0].Tag.GetType() == typeof(Zone))
             {                
@@ -440,7 +440,7 @@ namespace IxdeRia
                 mIcon.MapIconName = o.Description;
                 ucmi.Label = mIcon.MapIconName;
                 mIcon.TypeRef = MapTypeRef.Zone;
-                mIcon.RefTo = ((Zone)lView.SelectedItems[0].Tag).Id;
+                mIcon.RefTo = o.Id;
                 ucmi.Image = Properties.Resources.Icon_Zone;
             }
             else if (lView.SelectedItems[0].Tag.GetType() == typeof(Panel))
@@ -449,7 +449,7 @@ namespace IxdeRia
                 mIcon.MapIconName = p.Description;
                 ucmi.Label = mIcon.MapIconName;
                 mIcon.TypeRef = MapTypeRef.Panel;
-                mIcon.RefTo = ((Panel)lView.SelectedItems[0].Tag).Id;
+                mIcon.RefTo = p.Id;
                 ucmi.Image = Helper.GetImageForPanel(p);
             }
             else if (lView.SelectedItems[0].Tag.GetType() == typeof(MapLocal))
@@ -458,7 +458,7 @@ namespace IxdeRia
                 mIcon.MapIconName = m.MapName;
                 ucmi.Label = mIcon.MapIconName;
                 mIcon.TypeRef = MapTypeRef.Map;
-                mIcon.RefTo = ((MapLocal)lView.SelectedItems[0].Tag).Id;
+                mIcon.RefTo = m.Id;
                 ucmi.Image = Properties.Resources.Icon_MapLocation;
             }
             else //device
@@ -469,7 +469,7 @@ namespace IxdeRia
                 if ( _fmTray.WcfProxy.GetPanelFromId(out Panel panel, d.RefPanel) == CommunicationResult.Ok)
                     ucmi.Label = GetDeviceAddressLabel(panel.PanelNumber, d) + " " + ucmi.Label;
                 mIcon.TypeRef = MapTypeRef.Device;
-                mIcon.RefTo = ((Device)lView.SelectedItems[0].Tag).Id;
+                mIcon.RefTo = d.Id;
                 ucmi.Image = Helper.GetImageForDevice(d, _fmTray._nOEMId);
             }
             ucmi.ImageScale = mIcon.Scale / 2;

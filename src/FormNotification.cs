@@ -100,8 +100,7 @@ namespace IxdeRia
             #endregion
 
             #region Populate combo System
-            ComboboxItem item;
-            item = new ComboboxItem();
+            ComboboxItem item = new ComboboxItem();
             item.Tag = null;
             item.Text = Properties.Resources.StrComboBox_All;
             cbSystem.Items.Add(item);
@@ -120,8 +119,7 @@ namespace IxdeRia
                 cbSystem.Items.Add(item);
             }
 
-            int index = selected == null ? 0 : cbSystem.Items.IndexOf(selected);
-            cbSystem.SelectedIndex = index;
+            cbSystem.SelectedIndex = selected == null ? 0 : cbSystem.Items.IndexOf(selected);
             #endregion
 
             tbDescription.Text = _notification.Description;
@@ -232,8 +230,7 @@ namespace IxdeRia
             else
             {
                 cbPanel.Enabled = true;
-                int index = selected == null ? 0 : cbPanel.Items.IndexOf(selected);
-                cbPanel.SelectedIndex = index;
+                cbPanel.SelectedIndex = selected == null ? 0 : cbPanel.Items.IndexOf(selected);
             }
             #endregion
         }
@@ -299,8 +296,7 @@ namespace IxdeRia
             else
             {
                 cbDevice.Enabled = true;
-                int index = selected == null ? 0 : cbDevice.Items.IndexOf(selected);
-                cbDevice.SelectedIndex = index;
+                cbDevice.SelectedIndex = selected == null ? 0 : cbDevice.Items.IndexOf(selected);
             }
             #endregion
         }

@@ -276,7 +276,7 @@ namespace IxdeRia
             int nLeftPadding = 10, nRightPadding = 10;
             int nItemTotalWidth = _nItemWidth + _nItemsGap * 2;
             int nPerRow = (ClientRectangle.Width - nLeftPadding - nRightPadding) / nItemTotalWidth;
-            int nWidth = (int)Math.Min(_nMaxDevices, nPerRow) * (nItemTotalWidth);
+            int nWidth = Math.Min(_nMaxDevices, nPerRow) * (nItemTotalWidth);
             _nMinHeight = (_nMaxDevices / Math.Max(nPerRow, 1) + 1) * (_nItemHeight + _nItemsGap * 2)+_nItemsGap;
             if (!AutoScroll)
                 return;

@@ -47,9 +47,9 @@ namespace IxdeRia
             // Licence
             labelLicense.Text = Properties.Resources.StrUCSettingsGeneral_LicenseGrp;
             label1.Text = Properties.Resources.StrUCSettingsGeneral_LicTo;
-            label2.Text = Properties.Resources.StrUCSettingsGeneral_AppID; ;
+            label2.Text = Properties.Resources.StrUCSettingsGeneral_AppID;
             lbNumPanels.Text = Properties.Resources.StrUCSettingsGeneral_AldPanels;
-            btUpdate.Text = Properties.Resources.StrUCSettingsGeneral_UpgradeLic; ;
+            btUpdate.Text = Properties.Resources.StrUCSettingsGeneral_UpgradeLic;
             lbLicenseDate.Text = Properties.Resources.StrUCSettingsGeneral_LicenseValDate;
             // About
             labelAbout.Text = Properties.Resources.StrUCSettingsGeneral_AboutGrp;
@@ -164,7 +164,7 @@ namespace IxdeRia
             if (saveFileDialog.ShowDialog() != DialogResult.OK || saveFileDialog.FileName.Length == 0)
             { return; }
 
-            UCSettingsGeneral.BackupData data = new UCSettingsGeneral.BackupData();
+            BackupData data = new BackupData();
             data.Form = new FormWait(_fmTray);
             data.FileNameLocal = saveFileDialog.FileName;
 
@@ -195,7 +195,7 @@ namespace IxdeRia
             if (dlg.ShowDialog() != DialogResult.OK || dlg.FileName.Length == 0)
             { return; }
 
-            UCSettingsGeneral.RestoreData data = new UCSettingsGeneral.RestoreData();
+            RestoreData data = new RestoreData();
             data.Form = new FormWait(_fmTray);
             data.FileName = dlg.FileName;
 
@@ -235,9 +235,9 @@ namespace IxdeRia
         private void bwCmd_DoWork(object sender, DoWorkEventArgs e)
         {
             // Backup
-            if (e.Argument.GetType() == typeof(UCSettingsGeneral.BackupData))
+            if (e.Argument.GetType() == typeof(BackupData))
             {
-                UCSettingsGeneral.BackupData data = (UCSettingsGeneral.BackupData)e.Argument;
+                BackupData data = (BackupData)e.Argument;
                 data.Ret = -1;
                 while (!Application.OpenForms.OfType<FormWait>().Any())//Espera que exista um FormWait aberto
                 { Thread.Sleep(100); }
@@ -264,9 +264,9 @@ namespace IxdeRia
             }
 
             // Restore
-            if (e.Argument.GetType() == typeof(UCSettingsGeneral.RestoreData))
+            if (e.Argument.GetType() == typeof(RestoreData))
             {
-                UCSettingsGeneral.RestoreData data = (UCSettingsGeneral.RestoreData)e.Argument;
+                RestoreData data = (RestoreData)e.Argument;
                 while (!Application.OpenForms.OfType<FormWait>().Any())//Espera que exista um FormWait aberto
                 { Thread.Sleep(100); }
 
@@ -297,14 +297,14 @@ namespace IxdeRia
 
         private void bwCmd_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (e.Result.GetType() == typeof(UCSettingsGeneral.BackupData))
+            if (e.Result.GetType() == typeof(BackupData))
             {
-                UCSettingsGeneral.BackupData data = (UCSettingsGeneral.BackupData)e.Result;
+                BackupData data = (BackupData)e.Result;
                 data.Form.CanClose = true;
             }
-            if (e.Result.GetType() == typeof(UCSettingsGeneral.RestoreData))
+            if (e.Result.GetType() == typeof(RestoreData))
             {
-                UCSettingsGeneral.RestoreData data = (UCSettingsGeneral.RestoreData)e.Result;
+                RestoreData data = (RestoreData)e.Result;
                 data.Form.CanClose = true;
             }
         }
@@ -316,7 +316,7 @@ namespace IxdeRia
             string sValue = "";
 
             _fmTray.WcfProxy.GetVariable("SMTPServerAddress", out sValue);
-            fmSMTP.tbAddress.Text = sValue; ;
+            fmSMTP.tbAddress.Text = sValue;
 
             _fmTray.WcfProxy.GetVariable("SMTPServerPort", out sValue);
             if (sValue.Length == 0)

@@ -217,9 +217,9 @@ namespace IxdeRia
 		{
 			bt.Enabled = bEnabled;
 			if ( bEnabled)
-				bt.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(43)))), ((int)(((byte)(43)))), ((int)(((byte)(43)))));
+				bt.BackColor = Color.FromArgb(43, 43, 43);
 			else
-				bt.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(143)))), ((int)(((byte)(143)))), ((int)(((byte)(143)))));
+				bt.BackColor = Color.FromArgb(143, 143, 143);
 		}
 
 		private void dgvMaps_SelectionChanged( object sender, EventArgs e)

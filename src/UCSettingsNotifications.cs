@@ -229,8 +229,7 @@ namespace IxdeRia
 
             Notification notification = (Notification)dgvNotifications.Rows[dgvNotifications.CurrentCell.RowIndex].Tag;
 
-            DialogResult dlgR = MessageBox.Show(Properties.Resources.StrUCSettingsNotifications_MB_DelAsk, _fmTray.GetApplicationTitle(), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-            if (dlgR != DialogResult.Yes)
+            if (MessageBox.Show(Properties.Resources.StrUCSettingsNotifications_MB_DelAsk, _fmTray.GetApplicationTitle(), MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                 return;
 
             var targetList = _listNotificationTarget.Where(s => s.RefNotification == notification.Id).ToArray();

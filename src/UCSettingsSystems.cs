@@ -225,8 +225,7 @@ namespace IxdeRia
             frmConfig.cbLoopsPerPanel.SelectedIndex = 1;
             frmConfig.nupRetries.Value = 2;
             frmConfig.nupTimeOut.Value = 3000;
-            DialogResult nRes = frmConfig.ShowDialog();
-            if (nRes != DialogResult.OK)
+            if (frmConfig.ShowDialog() != DialogResult.OK)
             {
                 return;
             }
@@ -269,8 +268,7 @@ namespace IxdeRia
             frmConfig.nupTimeOut.Value = _currentSystem.CommTimeOut >= 500 ? _currentSystem.CommTimeOut : 3000;
             frmConfig.cbLoopsPerPanel.SelectedIndex = _fmTray._nOEMId == 1 ? (_currentSystem.LoopsPerPanel == 3 ? 0 : 1) : 1;
             frmConfig.cbLoopPresentation.SelectedIndex = _currentSystem.LoopPresentation;
-            DialogResult nRes = frmConfig.ShowDialog();
-            if (nRes != DialogResult.OK)
+            if (frmConfig.ShowDialog() != DialogResult.OK)
             {
                 return;
             }

@@ -77,7 +77,7 @@ namespace IxdeRia
             List<Tuple<string, Panel[]>> panGroupedPerSys = new List<Tuple<string, Panel[]>>();
             foreach (var system in _listSysConnections)
             {
-                Panel[] panels = _listPanel.Cast<Panel>().Where(panel => panel.RefSystem == system.Id && panel.Status != PanelStatus.SoftDisabled).ToArray();
+                Panel[] panels = _listPanel.Where(panel => panel.RefSystem == system.Id && panel.Status != PanelStatus.SoftDisabled).ToArray();
                 if (panels.Length > 0)
                     panGroupedPerSys.Add(new Tuple<string, Panel[]>(system.Description, panels));
             }
@@ -114,7 +114,7 @@ namespace IxdeRia
             List<Tuple<string, Zone[]>> zoneGroupedPerSys = new List<Tuple<string, Zone[]>>();
             foreach (var system in _listSysConnections)
             {
-                Zone[] z = _listZone.Cast<Zone>().Where(zn => zn.RefSystem == system.Id).ToArray();
+                Zone[] z = _listZone.Where(zn => zn.RefSystem == system.Id).ToArray();
                 if (z.Length > 0)
                     zoneGroupedPerSys.Add(new Tuple<string, Zone[]>(system.Description, z));
             }
@@ -153,7 +153,7 @@ namespace IxdeRia
             List<Tuple<string, DeviceExt[]>> devGroupedPerLoop = new List<Tuple<string, DeviceExt[]>>();
             if (_nSelectedType == 0)
             {
-                var devForPanel = _listDevice.Cast<DeviceExt>().Where(dev => dev.Device.RefPanel == _activePanel.Id);
+                var devForPanel = _listDevice.Where(dev => dev.Device.RefPanel == _activePanel.Id);
                 if (devForPanel != null)
                 {
                     DeviceExt[] devices = devForPanel.ToArray();
@@ -163,7 +163,7 @@ namespace IxdeRia
                         QUANOMEXSystem sysFK = _listSysConnections.FirstOrDefault(s => s.Id == _activePanel.RefSystem);
                         for (int nLoop = lastLoop; nLoop > 0; nLoop--)
                         {
-                            DeviceExt[] l = devices.Cast<DeviceExt>().Where(dev => dev.Device.Loop == nLoop).ToArray();
+                            DeviceExt[] l = devices.Where(dev => dev.Device.Loop == nLoop).ToArray();
                             if (l.Length > 0)
                             {
                                 int nLoopNumber = nLoop;
@@ -177,7 +177,7 @@ namespace IxdeRia
             }
             else
             {
-                var devForZone = _listDevice.Cast<DeviceExt>().Where(dev => dev.Device.RefZone == _activeZone.Id);
+                var devForZone = _listDevice.Where(dev => dev.Device.RefZone == _activeZone.Id);
                 if (devForZone != null)
                 {
                     // Let's have a unique list of panels that belong to this zone
@@ -190,7 +190,7 @@ namespace IxdeRia
                         QUANOMEXSystem sysFK = _listSysConnections.FirstOrDefault(s => s.Id == panel.RefSystem);
                         for (int nLoop = lastLoop; nLoop > 0; nLoop--)
                         {
-                            var l = _listDevice.Cast<DeviceExt>().Where(dev => dev.Device.RefPanel == panel.Id && dev.Device.RefZone == _activeZone.Id && dev.Device.Loop == nLoop).ToArray();
+                            var l = _listDevice.Where(dev => dev.Device.RefPanel == panel.Id && dev.Device.RefZone == _activeZone.Id && dev.Device.Loop == nLoop).ToArray();
 
                             if (l.Length > 0)
                             {
@@ -267,8 +267,7 @@ namespace IxdeRia
 
         private void _zoneViewer_ItemClick(UCPanelDevicesViewer.ItemData id)
         {
-            var newZone = (Zone)id.Tag;
-            _activeZone = newZone;
+            _activeZone = (Zone)id.Tag;
             BeginInvoke(new Action(() =>
             {
                 RefreshDeviceViewer();

@@ -92,9 +92,7 @@ namespace IxdeRia
 					binding.ReliableSession.Enabled = false;
 				}
 
-				EndpointAddress messageAddy = new EndpointAddress(sUrl);
-
-				_wcfFactory = new DuplexChannelFactory<ISrvWCF>(new InstanceContext(this), binding, messageAddy);
+				_wcfFactory = new DuplexChannelFactory<ISrvWCF>(new InstanceContext(this), binding, new EndpointAddress(sUrl));
 				_wcf = _wcfFactory.CreateChannel();
 
 				((ICommunicationObject)_wcf).Faulted += new EventHandler(Channel_Faulted);
@@ -160,8 +158,7 @@ namespace IxdeRia
                     WCFException("WCFProxy.Disconnect", ex);
                 }
 			}
-			IDisposable disposable = _wcf as IDisposable;
-			if (disposable != null)
+			if (_wcf is IDisposable)
 			{
 				try
 				{
@@ -514,8 +511,7 @@ namespace IxdeRia
 			nId = 0;
 			try
 			{
-				CommunicationResult ret = _wcf.WInsertEvent(out nId, obj, _formTray.User);
-				return ret;
+				return _wcf.WInsertEvent(out nId, obj, _formTray.User);
 			}
 			catch (Exception ex)
 			{
@@ -528,8 +524,7 @@ namespace IxdeRia
 		{
 			try
 			{
-				CommunicationResult ret = _wcf.WUpdateEvent(obj, _formTray.User);
-				return ret;
+				return _wcf.WUpdateEvent(obj, _formTray.User);
 			}
 			catch (Exception ex)
 			{
@@ -543,8 +538,7 @@ namespace IxdeRia
 			nId = 0;
 			try
 			{
-				CommunicationResult ret = _wcf.WInsertSystem(out nId, obj, _formTray.User);
-				return ret;
+				return _wcf.WInsertSystem(out nId, obj, _formTray.User);
 			}
 			catch (Exception ex)
 			{
@@ -557,8 +551,7 @@ namespace IxdeRia
 		{
 			try
 			{
-				CommunicationResult ret = _wcf.WUpdateSystem(obj, _formTray.User);
-				return ret;
+				return _wcf.WUpdateSystem(obj, _formTray.User);
 			}
 			catch (Exception ex)
 			{
@@ -571,8 +564,7 @@ namespace IxdeRia
 		{
 			try
 			{
-				CommunicationResult ret = _wcf.WDeleteSystem(obj, _formTray.User);
-				return ret;
+				return _wcf.WDeleteSystem(obj, _formTray.User);
 			}
 			catch (Exception ex)
 			{
@@ -586,8 +578,7 @@ namespace IxdeRia
 			nId = 0;
 			try
 			{
-				CommunicationResult ret = _wcf.WInsertPanel(out nId, obj, _formTray.User);
-				return ret;
+				return _wcf.WInsertPanel(out nId, obj, _formTray.User);
 			}
 			catch (Exception ex)
 			{
@@ -600,8 +591,7 @@ namespace IxdeRia
 		{
 			try
 			{
-				CommunicationResult ret = _wcf.WUpdatePanel(obj, _formTray.User);
-				return ret;
+				return _wcf.WUpdatePanel(obj, _formTray.User);
 			}
 			catch (Exception ex)
 			{
@@ -614,8 +604,7 @@ namespace IxdeRia
 		{
 			try
 			{
-				CommunicationResult ret = _wcf.WDeletePanel(obj, _formTray.User);
-				return ret;
+				return _wcf.WDeletePanel(obj, _formTray.User);
 			}
 			catch (Exception ex)
 			{
@@ -629,8 +618,7 @@ namespace IxdeRia
 			nId = 0;
 			try
 			{
-				CommunicationResult ret = _wcf.WInsertZone(out nId, obj, _formTray.User);
-				return ret;
+				return _wcf.WInsertZone(out nId, obj, _formTray.User);
 			}
 			catch (Exception ex)
 			{
@@ -643,8 +631,7 @@ namespace IxdeRia
 		{
 			try
 			{
-				CommunicationResult ret = _wcf.WUpdateZone(obj, _formTray.User);
-				return ret;
+				return _wcf.WUpdateZone(obj, _formTray.User);
 			}
 			catch (Exception ex)
 			{
@@ -657,8 +644,7 @@ namespace IxdeRia
 		{
 			try
 			{
-				CommunicationResult ret = _wcf.WDeleteZone(obj, _formTray.User);
-				return ret;
+				return _wcf.WDeleteZone(obj, _formTray.User);
 			}
 			catch (Exception ex)
 			{
@@ -672,8 +658,7 @@ namespace IxdeRia
 			nId = 0;
 			try
 			{
-				CommunicationResult ret = _wcf.WInsertDevice(out nId, obj, _formTray.User);
-				return ret;
+				return _wcf.WInsertDevice(out nId, obj, _formTray.User);
 			}
 			catch (Exception ex)
 			{
@@ -686,8 +671,7 @@ namespace IxdeRia
 		{
 			try
 			{
-				CommunicationResult ret = _wcf.WUpdateDevice(obj, _formTray.User);
-				return ret;
+				return _wcf.WUpdateDevice(obj, _formTray.User);
 			}
 			catch (Exception ex)
 			{
@@ -700,8 +684,7 @@ namespace IxdeRia
 		{
 			try
 			{
-				CommunicationResult ret = _wcf.WDeleteDevice(obj, _formTray.User);
-				return ret;
+				return _wcf.WDeleteDevice(obj, _formTray.User);
 			}
 			catch (Exception ex)
 			{
@@ -715,8 +698,7 @@ namespace IxdeRia
 			nId = 0;
 			try
 			{
-				CommunicationResult ret = _wcf.WInsertMapIcon(out nId, obj, _formTray.User);
-				return ret;
+				return _wcf.WInsertMapIcon(out nId, obj, _formTray.User);
 			}
 			catch (Exception ex)
 			{
@@ -729,8 +711,7 @@ namespace IxdeRia
 		{
 			try
 			{
-				CommunicationResult ret = _wcf.WUpdateMapIcon(obj, _formTray.User);
-				return ret;
+				return _wcf.WUpdateMapIcon(obj, _formTray.User);
 			}
 			catch (Exception ex)
 			{
@@ -743,8 +724,7 @@ namespace IxdeRia
 		{
 			try
 			{
-				CommunicationResult ret = _wcf.WDeleteMapIcon(obj, _formTray.User);
-				return ret;
+				return _wcf.WDeleteMapIcon(obj, _formTray.User);
 			}
 			catch (Exception ex)
 			{
@@ -758,8 +738,7 @@ namespace IxdeRia
 			nId = 0;
 			try
 			{
-				CommunicationResult ret = _wcf.WInsertMapLocal(out nId, obj, _formTray.User);
-				return ret;
+				return _wcf.WInsertMapLocal(out nId, obj, _formTray.User);
 			}
 			catch (Exception ex)
 			{
@@ -772,8 +751,7 @@ namespace IxdeRia
 		{
 			try
 			{
-				CommunicationResult ret = _wcf.WUpdateMapLocal(obj, _formTray.User);
-				return ret;
+				return _wcf.WUpdateMapLocal(obj, _formTray.User);
 			}
 			catch (Exception ex)
 			{
@@ -786,8 +764,7 @@ namespace IxdeRia
 		{
 			try
 			{
-				CommunicationResult ret = _wcf.WDeleteMapLocal(obj, _formTray.User);
-				return ret;
+				return _wcf.WDeleteMapLocal(obj, _formTray.User);
 			}
 			catch (Exception ex)
 			{
@@ -801,8 +778,7 @@ namespace IxdeRia
 			nId = 0;
 			try
 			{
-				CommunicationResult ret = _wcf.WInsertUser(out nId, obj, _formTray.User);
-				return ret;
+				return _wcf.WInsertUser(out nId, obj, _formTray.User);
 			}
 			catch (Exception ex)
 			{
@@ -815,8 +791,7 @@ namespace IxdeRia
 		{
 			try
 			{
-				CommunicationResult ret = _wcf.WUpdateUser(obj, _formTray.User);
-				return ret;
+				return _wcf.WUpdateUser(obj, _formTray.User);
 			}
 			catch (Exception ex)
 			{
@@ -829,8 +804,7 @@ namespace IxdeRia
 		{
 			try
 			{
-				CommunicationResult ret = _wcf.WDeleteUser(obj, _formTray.User);
-				return ret;
+				return _wcf.WDeleteUser(obj, _formTray.User);
 			}
 			catch (Exception ex)
 			{
@@ -843,8 +817,7 @@ namespace IxdeRia
 		{
 			try
 			{
-				CommunicationResult ret = _wcf.WDeleteAuthorizedClient(obj, _formTray.User);
-				return ret;
+				return _wcf.WDeleteAuthorizedClient(obj, _formTray.User);
 			}
 			catch (Exception ex)
 			{
@@ -858,8 +831,7 @@ namespace IxdeRia
 			sValue = "";
 			try
 			{
-				CommunicationResult ret = _wcf.WGetVariable(out sValue, sVar, _formTray.User);
-				return ret;
+				return _wcf.WGetVariable(out sValue, sVar, _formTray.User);
 			}
 			catch (Exception ex)
 			{
@@ -872,8 +844,7 @@ namespace IxdeRia
 		{
 			try
 			{
-				CommunicationResult ret = _wcf.WSetVariable(sVar, sValue, _formTray.User);
-				return ret;
+				return _wcf.WSetVariable(sVar, sValue, _formTray.User);
 			}
 			catch (Exception ex)
 			{
@@ -886,8 +857,7 @@ namespace IxdeRia
 		{
 			try
 			{
-				CommunicationResult ret = _wcf.WDeleteVariable(sVar, _formTray.User);
-				return ret;
+				return _wcf.WDeleteVariable(sVar, _formTray.User);
 			}
 			catch (Exception ex)
 			{
@@ -901,8 +871,7 @@ namespace IxdeRia
 			nId = 0;
 			try
 			{
-				CommunicationResult ret = _wcf.WInsertNotification(out nId, obj, _formTray.User);
-				return ret;
+				return _wcf.WInsertNotification(out nId, obj, _formTray.User);
 			}
 			catch (Exception ex)
 			{
@@ -915,8 +884,7 @@ namespace IxdeRia
 		{
 			try
 			{
-				CommunicationResult ret = _wcf.WUpdateNotification(obj, _formTray.User);
-				return ret;
+				return _wcf.WUpdateNotification(obj, _formTray.User);
 			}
 			catch (Exception ex)
 			{
@@ -929,8 +897,7 @@ namespace IxdeRia
 		{
 			try
 			{
-				CommunicationResult ret = _wcf.WDeleteNotification(obj, _formTray.User);
-				return ret;
+				return _wcf.WDeleteNotification(obj, _formTray.User);
 			}
 			catch (Exception ex)
 			{
