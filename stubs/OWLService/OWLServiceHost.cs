@@ -140,7 +140,7 @@ namespace OWLService
         public void Fit(long panelId, int loop, int address, int deviceType, string description = null)
             => Service.Fit(panelId, loop, address, (DeviceType)deviceType, description);
 
-        // runs one console line (fire/fault/clear/disable/enable/reset/fit/help) and answers what it did
+        // runs one console line (fire/fault/clear/disable/enable/reset/fit/list/help) and answers what it did
         public string Execute(string line) => Service.Execute(line);
 
         SrvWCF Service => _service ?? throw new InvalidOperationException("The OWL service stand-in is not started.");

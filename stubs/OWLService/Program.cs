@@ -5,7 +5,7 @@
 // Program: the console. Options: --address HOST (default localhost), --port N (default 8000),
 // --data FOLDER (default OWLServiceData beside the exe). Then it reads lines on its standard input that
 // play the panels: fire/fault/clear/disable/enable <deviceId>, reset <panelId>,
-// fit <panelId> <loop> <address> <DeviceType name or number> [description], help, quit.
+// fit <panelId> <loop> <address> <DeviceType name or number> [description], list, help, quit.
 
 using System;
 using System.Globalization;

@@ -16,7 +16,7 @@ namespace IxdeRia.Tests
     // The maps: built in the settings page (UCSettingsMaps, FormMapNew, FormMapEdit, FormMapIconName) and shown in FormMapView.
     public class MapsTests
     {
-        // Done when: an administrator adds two maps, places a panel, a device and a link to the second on the first (the
+        // an administrator adds two maps, places a panel, a device and a link to the second on the first (the
         // default); the map view shows it with its icons, follows the link, and the device's alarm changes its icon.
         [Fact]
         public void MapsBuiltInTheSettingsShowTheirIconsFollowTheLinkAndTheDeviceAlarm()
